@@ -1,0 +1,20 @@
+namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin {
+    using System;
+    using System.Resources;
+
+    using ELBETO.UniversalProgrammer.Base;
+    using System.Windows.Forms;
+
+    public delegate void CustomKeyAdded(Key newKey);
+    /// <summary>
+    /// Members are numbered from zero in declaration order, so inserting or reordering any shifts
+    /// every persisted numeric value.
+    /// </summary>
+    internal enum GdfSecurityLevel { None, Integrator0, IntegratorChange, ElbetoRole };
+    internal enum SeosFactoryCardType { V1, V2, V3, Unknown };
+    public enum SeosCustomWriteMode { Standard, Basic, UpdateOnly };
+    public enum KeyType { CustomUser, KeySet }
+    public enum AccessListType {Get, Put }
+    public enum AdfEntryTableId { AdfRoot, ObjectTag, UserRole };
+    public enum SeosKeyMode { Single, Multiple };
+}
