@@ -18,3 +18,19 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin {
     public enum AdfEntryTableId { AdfRoot, ObjectTag, UserRole };
     public enum SeosKeyMode { Single, Multiple };
 }
+
+namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
+{
+    using ELBETO.UniversalProgrammer.Base;
+
+    /// <summary>The plug-in class that the host loads and calls for Seos work instructions.</summary>
+    public class SeOsTechnologyPlugin : ITechnologyPlugin
+    {
+        public uint PluginID => 5;
+
+        public IWorkOrderInstruction CreateWorkInstruction()
+        {
+            return new SeOsWorkInstruction();
+        }
+    }
+}

@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using QuaroFen.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
 
 using ELBETO.UniversalProgrammer.Base;
 using System.Collections.Generic;
@@ -34,6 +34,13 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         public SeosKey CustomEncryptionKey = new SeosKey();
         public SortedList<SEosKeyID, SeosKey> CustomKeys = new SortedList<SEosKeyID, SeosKey>();
         public bool CustomRollPrivacyKeys = false;
+
+        /// <summary>
+        /// True when the GDF must be changed or upgraded before a custom ADF is written: the auth
+        /// and change GDF key sets differ, or the GDF key set is not the Standard one.
+        /// </summary>
+        public bool GdfChangeOrUpgradeRequired =>
+            GDFAuthKeySet.Name != GDFChangeKeySet.Name || GDFAuthKeySet.Name != STANDARD_SEOS_KEYSET;
         public SeOsKeySet()
         {
             ADFPrivacyEncryptionKey.Name = Properties.Resources.AdfPrivacyEncKey;

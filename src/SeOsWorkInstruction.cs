@@ -546,7 +546,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                     return "CRDT-D5";
 
                 case SeosProgramerStatus.SW_CREDENTIAL_KEY_H6_NOT_SUFFICIENT_CREDIT:
-                    return "CRDT-D6";
+                    return "CRDT-H6";
 
                 case SeosProgramerStatus.SW_CREDENTIAL_KEY_H3_NOT_SUFFICIENT_CREDIT:
                     return "CRDT-H3";

@@ -2,12 +2,12 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using ELBETO.UniversalEncoder.SeOsUniversalPlugin.Properties;
 using ELBETO.UniversalProgrammer.Base;
-using QuaroFen.Smartcard.CardEdge.Artemis;
-using QuaroFen.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.CardEdge.Artemis;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using EncoderInfo = QuaroFen.UniversalEncoder.Stubs.BaseProgrammer.EncoderInfo;
+using EncoderInfo = ElbetoGlobal.UniversalEncoder.Stubs.BaseProgrammer.EncoderInfo;
 
 namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 {

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ELBETO.UniversalProgrammer.Base;
-using QuaroFen.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
 
 namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 {
@@ -746,7 +746,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             {
                                 // ensure we are not overwriting the SEOS Standard ADF, cannot do that
                                 string customSEOSAdfOid = WorkOrderInstruction.OIDFinder(this.seosKeySetControl1.KeyRef, "Standard", 
-                                    QuaroFen.Smartcard.Reader.Artemis.Configuration.KeyIdentifier.ApplicationKey);
+                                    ElbetoGlobal.Smartcard.Reader.Artemis.Configuration.KeyIdentifier.ApplicationKey);
                                 if (adfOidTextEdit.Text == customSEOSAdfOid)
                                 {
                                     this.adfOidTextEdit.ForeColor = Color.Red;

@@ -1,5 +1,5 @@
 using ELBETO.UniversalProgrammer.Base;
-using QuaroFen.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

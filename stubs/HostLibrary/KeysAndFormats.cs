@@ -1,0 +1,152 @@
+// Stand-in for the host program's library: the encoder's key reference (known keys, customer keys and
+// named key sets, loaded from a small data file), the format store with the standard 26-bit Wiegand
+// format, and the plug-in interface that the host calls.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using ELBETO.PACSFormat;
+using ElbetoGlobal.Smartcard.CardEdge.Artemis;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.Reader.Artemis.Configuration;
+
+namespace ELBETO.PACSFormat
+{
+    [Serializable]
+    public class FormatParameter
+    {
+        public FormatParameter() { }
+
+        public FormatParameter(string name, int bitLength, long value)
+        {
+            Name = name;
+            BitLength = bitLength;
+            Value = value;
+        }
+
+        public string Name { get; set; }
+        public int BitLength { get; set; }
+        public long Value { get; set; }
+    }
+
+    [Serializable]
+    public class Format
+    {
+        public Format() : this(string.Empty, new List<FormatParameter>()) { }
+
+        public Format(string formatName, List<FormatParameter> parameters)
+        {
+            FormatName = formatName;
+            Parameters = parameters;
+        }
+
+        public string FormatName { get; set; }
+        public List<FormatParameter> Parameters { get; set; }
+    }
+
+    public interface IFormatStore
+    {
+        IList<string> FormatNames { get; }
+        Format GetFormat(string formatName);
+        bool[] GenerateFormatData(Format format);
+    }
+
+    /// <summary>The host's formats: the standard 26-bit Wiegand format (even parity, 8-bit facility code, 16-bit card number, odd parity).</summary>
+    public class FormatStore : IFormatStore
+    {
+        public const string Wiegand26 = "H10301 26-bit";
+        public const string FacilityCode = "Facility Code";
+        public const string CardNumber = "Card Number";
+
+        public IList<string> FormatNames => new List<string> { Wiegand26 };
+
+        public Format GetFormat(string formatName)
+        {
+            if (formatName != Wiegand26) return null;
+            return new Format(Wiegand26, new List<FormatParameter> { new FormatParameter(FacilityCode, 8, 0), new FormatParameter(CardNumber, 16, 0) });
+        }
+
+        public bool[] GenerateFormatData(Format format)
+        {
+            if (format == null || format.FormatName != Wiegand26)
+                throw new ArgumentException("Unknown format: " + format?.FormatName);
+            var bits = new bool[26];
+            int position = 1;
+            foreach (var name in new[] { FacilityCode, CardNumber })
+            {
+                var parameter = format.Parameters.First(p => p.Name == name);
+                if (parameter.Value < 0 || parameter.Value >= 1L << parameter.BitLength)
+                    throw new ArgumentOutOfRangeException(name);
+                for (int bit = parameter.BitLength - 1; bit >= 0; bit--)
+                    bits[position++] = ((parameter.Value >> bit) & 1) != 0;
+            }
+            bits[0] = bits.Skip(1).Take(12).Count(b => b) % 2 == 1;
+            bits[25] = bits.Skip(13).Take(12).Count(b => b) % 2 == 0;
+            return bits;
+        }
+    }
+}
+
+namespace ELBETO.UniversalProgrammer.Base
+{
+    /// <summary>What the host calls on a technology plug-in.</summary>
+    public interface ITechnologyPlugin
+    {
+        uint PluginID { get; }
+        IWorkOrderInstruction CreateWorkInstruction();
+    }
+
+    /// <summary>The encoder's keys: known keys, customer keys and named key sets (each role to a key).</summary>
+    public class EncoderKeyReference
+    {
+        public string EncoderName { get; set; }
+        public List<Key> KnownKeys { get; } = new List<Key>();
+        public List<Key> CustomerKeys { get; } = new List<Key>();
+        public List<Key> NewCustomerKeys { get; } = new List<Key>();
+        public Dictionary<string, Dictionary<KeyIdentifier, Key>> KeySets { get; } = new Dictionary<string, Dictionary<KeyIdentifier, Key>>();
+
+        /// <summary>Loads the encoder's key data file: Key and CustomerKey elements, and KeySet elements of Role elements.</summary>
+        public static EncoderKeyReference Load(string path, string encoderName)
+        {
+            var keyRef = new EncoderKeyReference { EncoderName = encoderName };
+            var root = XElement.Load(path);
+            foreach (var key in root.Elements("Key"))
+                keyRef.KnownKeys.Add(ReadKey(key));
+            foreach (var key in root.Elements("CustomerKey"))
+                keyRef.CustomerKeys.Add(ReadKey(key));
+            foreach (var keySet in root.Elements("KeySet"))
+                keyRef.KeySets[(string)keySet.Attribute("name")] = keySet.Elements("Role").ToDictionary(
+                    role => (KeyIdentifier)Enum.Parse(typeof(KeyIdentifier), (string)role.Attribute("id")), ReadKey);
+            return keyRef;
+        }
+
+        private static Key ReadKey(XElement element)
+        {
+            return new Key { KeyLabel = (string)element.Attribute("label"), OID = (string)element.Attribute("oid"), Length = (int?)element.Attribute("length") ?? 16 };
+        }
+
+        /// <summary>The names of the key sets that hold a key with this label.</summary>
+        public List<string> GetConfiguration(string keyName)
+        {
+            return KeySets.Where(set => set.Value.Values.Any(key => key.KeyLabel == keyName)).Select(set => set.Key).ToList();
+        }
+
+        public IList<Key> GetAllCustomerKeysOfLength(int length)
+        {
+            return CustomerKeys.Where(key => key.Length == length).ToList();
+        }
+
+        /// <summary>A blank card whose GDF holds the keys of the Standard key set.</summary>
+        public SimulatedCard NewBlankCard(byte[] csn)
+        {
+            var standard = KeySets["Standard"];
+            var card = new SimulatedCard(csn);
+            card.Gdf.PrivacyKeys[SEosKeyID.GdfAuthenticationPrivacyKey] = new[] { standard[KeyIdentifier.StandardGdfPrivEncKeyOID].OID, standard[KeyIdentifier.StandardGdfPrivMacKeyOID].OID };
+            card.Gdf.AuthenticationKeys[SEosKeyID.GdfAuthenticationELBETOKey] = standard[KeyIdentifier.StandardGdfAuthKeyOID].OID;
+            card.Gdf.AuthenticationKeys[SEosKeyID.GdfChangeCredentialKey] = standard[KeyIdentifier.ELBETOKeyRollingKeyOID].OID;
+            card.Gdf.PrivacyKeys[SEosKeyID.GdfAuthenticationPrivacyKeyIntegrator] = new[] { standard[KeyIdentifier.IntegratorGdfPrivEncKeyOID].OID, standard[KeyIdentifier.IntegratorGdfPrivMacKeyOID].OID };
+            card.Gdf.AuthenticationKeys[SEosKeyID.GdfAuthenticationELBETOKeyIntegrator] = standard[KeyIdentifier.IntegratorGdfAuthKeyOID].OID;
+            return card;
+        }
+    }
+}
