@@ -1,0 +1,200 @@
+using System.Collections.Generic;
+using System.Text;
+using ELBETO.PACSFormat;
+using ELBETO.UniversalEncoder.SeOsUniversalPlugin;
+using ELBETO.UniversalEncoder.SeOsUniversalPlugin.Properties;
+using ELBETO.UniversalProgrammer.Base;
+using ElbetoGlobal.Smartcard.CardEdge.Artemis;
+using ElbetoGlobal.Smartcard.CardEdge.SEos;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>Each work instruction from Execute to its result on the simulated card.</summary>
+    public class EncoderTests
+    {
+        private const string AdfOid = "A1B2C3D4E5F60708";
+        private static readonly byte[] Csn = { 0x04, 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77 };
+        private static readonly byte[] Credential = { 0x06, 0x06, 0xC0, 0x40 }; // FC 12, CN 3456 in 26 bits
+
+        private static SeosKey KeySetRef(string name) => new SeosKey { Name = name, KeyType = KeyType.KeySet };
+
+        private static SeOsWorkInstruction Instruction(DataType dataType, WorkInstructionType type)
+        {
+            var instruction = (SeOsWorkInstruction)new SeOsTechnologyPlugin().CreateWorkInstruction();
+            instruction.DataType = dataType;
+            instruction.InstructionType = type;
+            instruction.SecureChannelKey = TestHost.SecureChannelKey;
+            return instruction;
+        }
+
+        private static SeOsWorkInstruction Credentials(WorkInstructionType type, string accessKeySet = "Standard")
+        {
+            var instruction = Instruction(DataType.FormatData, type);
+            instruction.FormatInfo = new Format(FormatStore.Wiegand26, new List<FormatParameter>
+                { new FormatParameter(FormatStore.FacilityCode, 8, 12), new FormatParameter(FormatStore.CardNumber, 16, 3456) });
+            var keySet = (SeOsKeySet)instruction.KeySet;
+            keySet.ElbetoAccessAuthKey = KeySetRef(accessKeySet);
+            keySet.SOEncryptionKey = KeySetRef(accessKeySet);
+            return instruction;
+        }
+
+        /// <summary>A custom-data instruction on ADF AdfOid: privacy keys in slot 0, user key 1 reads and writes D0.</summary>
+        private static SeOsWorkInstruction Custom(CardHost info, WorkInstructionType type, string userKeyOid, string privacyEncOid = null,
+                                                  SeosCustomWriteMode mode = SeosCustomWriteMode.Standard)
+        {
+            var instruction = Instruction(DataType.CustomData, type);
+            var keySet = (SeOsKeySet)instruction.KeySet;
+            keySet.ADFPrivacyEncryptionKey.OID = privacyEncOid ?? info.Oid("Customer key 1");
+            keySet.ADFMacKey.OID = info.Oid("Customer key 2");
+            keySet.AddCustomKey(new SeosKey { Name = "User", OID = userKeyOid, KeyID = SEosKeyID.Key01, IsReadKey = true, IsWriteKey = true });
+            var adfObject = new SeosAdfObject();
+            adfObject.GetDataAccessList.Add(new SeosAdfEntry { ObjectTag = "D0", ReferenceQualifiers = { 1 } });
+            adfObject.PutDataAccessList.Add(new SeosAdfEntry { ObjectTag = "D0", ReferenceQualifiers = { 1 } });
+            instruction.MemoryMapConfig = new SeosMemMap { AdfOid = AdfOid, PrimaryObjectTag = "D0", CustomWriteMode = mode, SeosAdfObjectList = { adfObject } };
+            instruction.CustomInfo = new CustomDataInfo("Employee", 1);
+            return instruction;
+        }
+
+        /// <summary>The execute info of one test's own encoder, with a blank card in its field.</summary>
+        internal class CardHost
+        {
+            public readonly WorkOrderExecuteInfo Info;
+            public CardHost(string encoder) { Info = TestHost.WithBlankCard(encoder, Csn); }
+            public string Oid(string label) => TestHost.Oid(Info, label);
+            public bool Run(IWorkOrderInstruction instruction, out string errorMsg) => instruction.Execute(Info, out errorMsg);
+        }
+
+        [Fact]
+        public void FormatDataWriteThenReadReturnsTheCredentialAndASecondWriteIsRefused()
+        {
+            var card = new CardHost("format write");
+            Assert.True(card.Run(Credentials(WorkInstructionType.Write), out var errorMsg), errorMsg);
+
+            var read = Credentials(WorkInstructionType.Read);
+            Assert.True(card.Run(read, out errorMsg), errorMsg);
+            Assert.Equal(Credential, read.Data);
+
+            Assert.False(card.Run(Credentials(WorkInstructionType.Write), out errorMsg));
+            Assert.Equal(Resources.UnableToOverwriteExistingElbetoAccessApp, errorMsg);
+        }
+
+        [Fact]
+        public void ReadCsnOnlyReturnsTheCardSerialNumber()
+        {
+            var card = new CardHost("csn");
+            var read = Instruction(DataType.FormatData, WorkInstructionType.Read);
+            read.ReadCSNOnly = true;
+            Assert.True(card.Run(read, out var errorMsg), errorMsg);
+            Assert.Equal(Csn, read.CardSerialNumber);
+        }
+
+        [Fact]
+        public void KeyRollOfTheAccessApplicationMovesTheCredentialToTheNewKeySet()
+        {
+            var card = new CardHost("access roll");
+            Assert.True(card.Run(Credentials(WorkInstructionType.Write), out var errorMsg), errorMsg);
+
+            var roll = Credentials(WorkInstructionType.KeyRolling);
+            ((SeOsKeySet)roll.KeySet).ElbetoAccessChangeKey = KeySetRef("Customer A");
+            ((SeOsKeySet)roll.KeySet).SOEncryptionKey = KeySetRef("Customer A");
+            Assert.True(card.Run(roll, out errorMsg), errorMsg);
+
+            Assert.False(card.Run(Credentials(WorkInstructionType.Read), out _));
+            var read = Credentials(WorkInstructionType.Read, "Customer A");
+            Assert.True(card.Run(read, out errorMsg), errorMsg);
+            Assert.Equal(Credential, read.Data);
+        }
+
+        [Fact]
+        public void CustomWriteCreatesTheAdfAndReadReturnsTheBytesAndUpdateOnlyWritesIntoIt()
+        {
+            var card = new CardHost("custom write");
+            var userKey = card.Oid("Customer key 1");
+            var write = Custom(card, WorkInstructionType.Write, userKey);
+            write.CustomInfo.CurrentValue = Encoding.ASCII.GetBytes("Alice");
+            Assert.True(card.Run(write, out var errorMsg), errorMsg);
+            var adf = DispatcherFactory.CardInField("custom write").Adfs[AdfOid];
+            Assert.Equal(userKey, adf.AuthenticationKeys[SEosKeyID.Key01]);
+            Assert.Equal(new byte[] { 1 }, adf.GetDataAccessList[0].ReferenceQualifiers);
+
+            var read = Custom(card, WorkInstructionType.Read, userKey);
+            Assert.True(card.Run(read, out errorMsg), errorMsg);
+            Assert.Equal("Alice", Encoding.ASCII.GetString(read.Data));
+
+            var update = Custom(card, WorkInstructionType.Write, userKey, mode: SeosCustomWriteMode.UpdateOnly);
+            update.CustomInfo.CurrentValue = Encoding.ASCII.GetBytes("Bob");
+            Assert.True(card.Run(update, out errorMsg), errorMsg);
+            Assert.Same(adf, DispatcherFactory.CardInField("custom write").Adfs[AdfOid]);
+            Assert.True(card.Run(read, out errorMsg), errorMsg);
+            Assert.Equal("Bob", Encoding.ASCII.GetString(read.Data));
+        }
+
+        [Fact]
+        public void UpdateOnlyWriteWithoutTheAdfFails()
+        {
+            var card = new CardHost("update only");
+            var update = Custom(card, WorkInstructionType.Write, card.Oid("Customer key 1"), mode: SeosCustomWriteMode.UpdateOnly);
+            update.CustomInfo.CurrentValue = new byte[] { 1 };
+            Assert.False(card.Run(update, out var errorMsg));
+            Assert.Contains(AdfOid, errorMsg);
+        }
+
+        [Fact]
+        public void CustomKeyRollChangesUserAndPrivacyKeys()
+        {
+            var card = new CardHost("custom roll");
+            var oldKey = card.Oid("Customer key 1");
+            var newKey = card.Oid("Customer A SEOS_SO_ADF_KEY0_ENC");
+            var newPrivacy = card.Oid("Customer A SEOS_SO_ADF_KEY0_MAC");
+            var write = Custom(card, WorkInstructionType.Write, oldKey);
+            write.CustomInfo.CurrentValue = new byte[] { 0xCA, 0xFE };
+            Assert.True(card.Run(write, out var errorMsg), errorMsg);
+
+            var roll = Custom(card, WorkInstructionType.KeyRolling, newKey);
+            var keySet = (SeOsKeySet)roll.KeySet;
+            keySet.ADFAuthChangeKey = new SeosKey { KeyID = SEosKeyID.Key01, OID = oldKey };
+            keySet.CustomRollPrivacyKeys = true;
+            keySet.ADFPrivacyEncryptionChangeKey = new SeosKey { KeyID = SEosKeyID.Key00, OID = newPrivacy };
+            keySet.ADFMacChangeKey = new SeosKey { KeyID = SEosKeyID.Key00, OID = card.Oid("Customer key 2") };
+            Assert.True(card.Run(roll, out errorMsg), errorMsg);
+
+            Assert.False(card.Run(Custom(card, WorkInstructionType.Read, oldKey), out _));
+            var read = Custom(card, WorkInstructionType.Read, newKey, newPrivacy);
+            Assert.True(card.Run(read, out errorMsg), errorMsg);
+            Assert.Equal(new byte[] { 0xCA, 0xFE }, read.Data);
+        }
+
+        [Fact]
+        public void CustomDeleteRemovesTheAdfButNeverTheStandardAccessAdf()
+        {
+            var card = new CardHost("custom delete");
+            var userKey = card.Oid("Customer key 1");
+            var write = Custom(card, WorkInstructionType.Write, userKey);
+            write.CustomInfo.CurrentValue = new byte[] { 1, 2 };
+            Assert.True(card.Run(write, out var errorMsg), errorMsg);
+
+            Assert.True(card.Run(Custom(card, WorkInstructionType.Delete, userKey), out errorMsg), errorMsg);
+            Assert.False(card.Run(Custom(card, WorkInstructionType.Read, userKey), out errorMsg));
+            Assert.Equal(Resources.ErrorSeosAdfOidNotFound, errorMsg);
+
+            var deleteStandard = Custom(card, WorkInstructionType.Delete, userKey);
+            ((SeosMemMap)deleteStandard.MemoryMapConfig).AdfOid = card.Oid("SEOS_SO_ADF");
+            Assert.False(card.Run(deleteStandard, out errorMsg));
+            Assert.Equal(Resources.ErrorDeletingSeosStandardADF, errorMsg);
+        }
+
+        [Fact]
+        public void ReadKeyTheEncoderLacksIsReportedAfterOneRetry()
+        {
+            var card = new CardHost("missing read key");
+            Assert.True(card.Run(Credentials(WorkInstructionType.Write), out var errorMsg), errorMsg);
+            card.Info.KeyRef.KnownKeys.RemoveAll(k => k.KeyLabel == "SEOS_SO_ADF_READ_KEY");
+
+            var resets = ArtemisSam.ResetCount;
+            Assert.False(card.Run(Credentials(WorkInstructionType.Read), out errorMsg));
+            Assert.Equal(Resources.ErrorSeosAdfKeyNotFound, errorMsg);
+            Assert.Equal(resets + 2, ArtemisSam.ResetCount);
+        }
+    }
+}
