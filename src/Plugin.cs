@@ -32,5 +32,13 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         {
             return new SeOsWorkInstruction();
         }
+
+        public bool ConfigureWorkInstruction(IWorkOrderInstruction workInstruction, System.Collections.Generic.IList<IWorkOrderInstruction> previousWorkInstructions, WorkOrderExecuteInfo executeInfo)
+        {
+            using (SeosWorkInstructionWizard wizard = new SeosWorkInstructionWizard(this, previousWorkInstructions, workInstruction, executeInfo))
+            {
+                return wizard.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            }
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
     public class SeosKey
     {
         public string Name { get; set; }
-        public string OID { get; set; }
+        public string OID { get; set; } = string.Empty;
         public SEosKeyID KeyID { get; set; }
         public SEosKeyFlags KeyFlags { get; set; }
         public KeyType KeyType { get; set; }
@@ -21,6 +21,25 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         public bool IsWriteKey { get; set; }
         public bool IsUpdateKey { get; set; }
         public bool IsPrimaryKey { get; set; }
+
+        /// <summary>
+        /// Equal by name, OID, type and slot, so that a key set reference made again from its name
+        /// is found in a list that holds another instance.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is SeosKey other && other.Name == Name && other.OID == OID && other.KeyType == KeyType && other.KeyID == KeyID;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Name ?? string.Empty).GetHashCode() ^ (OID ?? string.Empty).GetHashCode() ^ (int)KeyType ^ (int)KeyID;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
 
         public SeosKey Clone()
         {

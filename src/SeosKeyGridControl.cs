@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using ELBETO.UniversalEncoder.SeOsUniversalPlugin.Properties;
 using ELBETO.UniversalProgrammer.Base;
 using ELBETO.UniversalProgrammer.Core;
+using ElbetoGlobal.UniversalEncoder.Stubs.BaseProgrammer;
 using ElbetoGlobal.Smartcard.CardEdge.SEos;
 
 namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin

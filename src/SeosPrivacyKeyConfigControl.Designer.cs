@@ -93,7 +93,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             this.macKeyComboBox.KeyRef = null;
             resources.ApplyResources(this.macKeyComboBox, "macKeyComboBox");
             this.macKeyComboBox.Name = "macKeyComboBox";
-            this.macKeyComboBox.CustomKeyAddedEvent += new ELBETO.UniversalProgrammer.Base.CustomKeyAdded(this.macKeyComboBox_CustomKeyAddedEvent);
+            this.macKeyComboBox.CustomKeyAddedEvent += new ELBETO.UniversalEncoder.SeOsUniversalPlugin.CustomKeyAdded(this.macKeyComboBox_CustomKeyAddedEvent);
             // 
             // encryptionKeyComboBox
             // 
@@ -101,7 +101,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             this.encryptionKeyComboBox.KeyRef = null;
             resources.ApplyResources(this.encryptionKeyComboBox, "encryptionKeyComboBox");
             this.encryptionKeyComboBox.Name = "encryptionKeyComboBox";
-            this.encryptionKeyComboBox.CustomKeyAddedEvent += new ELBETO.UniversalProgrammer.Base.CustomKeyAdded(this.encryptionKeyComboBox_CustomKeyAddedEvent);
+            this.encryptionKeyComboBox.CustomKeyAddedEvent += new ELBETO.UniversalEncoder.SeOsUniversalPlugin.CustomKeyAdded(this.encryptionKeyComboBox_CustomKeyAddedEvent);
             // 
             // SeosPrivacyKeyConfigControl
             // 

@@ -1989,6 +1989,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             this.objTagTextEdit.Properties.Mask.EditMask = resources.GetString("objTagTextEdit.Properties.Mask.EditMask");
             this.objTagTextEdit.Properties.Mask.MaskType = ((DevExpress.XtraEditors.Mask.MaskType)(resources.GetObject("objTagTextEdit.Properties.Mask.MaskType")));
             this.objTagTextEdit.Properties.Mask.ShowPlaceHolders = ((bool)(resources.GetObject("objTagTextEdit.Properties.Mask.ShowPlaceHolders")));
+            this.objTagTextEdit.Leave += new System.EventHandler(this.objTagTextEdit_Leave);
             // 
             // objTagComboBox
             // 

@@ -52,7 +52,7 @@ namespace Security.Tests
             adfObject.GetDataAccessList.Add(new SeosAdfEntry { ObjectTag = "D0", ReferenceQualifiers = { 1 } });
             adfObject.PutDataAccessList.Add(new SeosAdfEntry { ObjectTag = "D0", ReferenceQualifiers = { 1 } });
             instruction.MemoryMapConfig = new SeosMemMap { AdfOid = AdfOid, PrimaryObjectTag = "D0", CustomWriteMode = mode, SeosAdfObjectList = { adfObject } };
-            instruction.CustomInfo = new CustomDataInfo("Employee", 1);
+            instruction.CustomInfo = new CustomDataInfo("Employee", 1, null);
             return instruction;
         }
 

@@ -59,12 +59,11 @@ namespace ELBETO.UniversalProgrammer.Base
     [Serializable]
     public class CustomDataInfo
     {
-        public CustomDataInfo() { }
-
-        public CustomDataInfo(string fieldName, uint pluginID)
+        public CustomDataInfo(string fieldName, uint pluginID, object currentValue)
         {
             FieldName = fieldName;
             PluginID = pluginID;
+            CurrentValue = currentValue as byte[];
         }
 
         public string FieldName { get; set; }
@@ -134,8 +133,10 @@ namespace ELBETO.UniversalProgrammer.Base
     public class Key
     {
         public string KeyLabel { get; set; }
-        public string OID { get; set; }
+        public string OID { get; set; } = string.Empty;
         public int Length { get; set; } = 16;
+        /// <summary>The key's value, known only for a key made on this host.</summary>
+        public string KeyValueHex { get; set; }
 
         public override bool Equals(object obj) { return obj is Key key && key.KeyLabel == KeyLabel && key.OID == OID; }
 

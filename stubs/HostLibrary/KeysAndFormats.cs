@@ -44,26 +44,27 @@ namespace ELBETO.PACSFormat
         public List<FormatParameter> Parameters { get; set; }
     }
 
-    public interface IFormatStore
-    {
-        IList<string> FormatNames { get; }
-        Format GetFormat(string formatName);
-        bool[] GenerateFormatData(Format format);
-    }
-
     /// <summary>The host's formats: the standard 26-bit Wiegand format (even parity, 8-bit facility code, 16-bit card number, odd parity).</summary>
-    public class FormatStore : IFormatStore
+    public class FormatStore : ELBETO.UniversalProgrammer.Base.IFormatStore
     {
         public const string Wiegand26 = "H10301 26-bit";
         public const string FacilityCode = "Facility Code";
         public const string CardNumber = "Card Number";
 
-        public IList<string> FormatNames => new List<string> { Wiegand26 };
+        public List<string> AvailableFormats => new List<string> { Wiegand26 };
 
-        public Format GetFormat(string formatName)
+        /// <summary>The format's fields, each at 0; credentialInfo describes the format's bits.</summary>
+        public List<FormatParameter> GetFormatFieldInfo(string formatName, out string credentialInfo)
         {
-            if (formatName != Wiegand26) return null;
-            return new Format(Wiegand26, new List<FormatParameter> { new FormatParameter(FacilityCode, 8, 0), new FormatParameter(CardNumber, 16, 0) });
+            credentialInfo = formatName == Wiegand26 ? "26 bits: even parity, facility code, card number, odd parity" : string.Empty;
+            if (formatName != Wiegand26) return new List<FormatParameter>();
+            return new List<FormatParameter> { new FormatParameter(FacilityCode, 8, 0), new FormatParameter(CardNumber, 16, 0) };
+        }
+
+        /// <summary>This host installs no format files: it says so.</summary>
+        public void SelectAndInstallFormatFile(System.Windows.Forms.IWin32Window owner)
+        {
+            DevExpress.XtraEditors.XtraMessageBox.Show(owner, "This host holds only its built-in formats.", "Formats", System.Windows.Forms.MessageBoxButtons.OK);
         }
 
         public bool[] GenerateFormatData(Format format)
@@ -89,11 +90,21 @@ namespace ELBETO.PACSFormat
 
 namespace ELBETO.UniversalProgrammer.Base
 {
+    public interface IFormatStore
+    {
+        List<string> AvailableFormats { get; }
+        List<FormatParameter> GetFormatFieldInfo(string formatName, out string credentialInfo);
+        bool[] GenerateFormatData(Format format);
+        void SelectAndInstallFormatFile(System.Windows.Forms.IWin32Window owner);
+    }
+
     /// <summary>What the host calls on a technology plug-in.</summary>
     public interface ITechnologyPlugin
     {
         uint PluginID { get; }
         IWorkOrderInstruction CreateWorkInstruction();
+        /// <summary>Lets the user configure the instruction; true when Finish ended it, false on Cancel.</summary>
+        bool ConfigureWorkInstruction(IWorkOrderInstruction workInstruction, IList<IWorkOrderInstruction> previousWorkInstructions, WorkOrderExecuteInfo executeInfo);
     }
 
     /// <summary>The encoder's keys: known keys, customer keys and named key sets (each role to a key).</summary>
