@@ -92,7 +92,7 @@ namespace ELBETO.UniversalProgrammer.Base
         public Format FormatInfo { get; set; }
         public IKeySet KeySet { get; set; }
         public object MemoryMapConfig { get; set; }
-        public CustomDataInfo CustomInfo { get; set; }
+        public CustomDataInfo CustomInfo { get; set; } = new CustomDataInfo(string.Empty, 0, null);
         public bool AllowOverwriteExistingData { get; set; }
         public bool SupportsPINEntry { get; set; }
         public bool ReadCSNOnly { get; set; }
