@@ -5,6 +5,9 @@ using ELBETO.PACSFormat;
 using ELBETO.UniversalProgrammer.Base;
 using ElbetoGlobal.Smartcard.CardEdge.Artemis;
 
+// The tests share one process-wide simulated encoder state and Windows Forms; they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Security.Tests
 {
     /// <summary>The host's part for the tests: the simulated encoder's execute info and a blank card in its field.</summary>
