@@ -26,8 +26,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
     /// <summary>The plug-in class that the host loads and calls for Seos work instructions.</summary>
     public class SeOsTechnologyPlugin : ITechnologyPlugin
     {
-        public uint PluginID => 5;
-
         public IWorkOrderInstruction CreateWorkInstruction()
         {
             return new SeOsWorkInstruction();

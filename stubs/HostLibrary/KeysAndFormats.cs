@@ -101,7 +101,6 @@ namespace ELBETO.UniversalProgrammer.Base
     /// <summary>What the host calls on a technology plug-in.</summary>
     public interface ITechnologyPlugin
     {
-        uint PluginID { get; }
         IWorkOrderInstruction CreateWorkInstruction();
         /// <summary>Lets the user configure the instruction; true when Finish ended it, false on Cancel.</summary>
         bool ConfigureWorkInstruction(IWorkOrderInstruction workInstruction, IList<IWorkOrderInstruction> previousWorkInstructions, WorkOrderExecuteInfo executeInfo);
