@@ -128,7 +128,7 @@ namespace ElbetoGlobal.UniversalEncoder.Stubs.SeosProgrammer
 
         public void DetermineCardAlgoInfo(out SEosAlgoID cipherAlgoId, out SEosAlgoID hashAlgoId)
         {
-            var card = Card;
+            _ = Card; // a card must be in the field
             cipherAlgoId = CardAlgos.CipherAlgoId = SEosAlgoID.Aes128Cbc;
             hashAlgoId = CardAlgos.HashAlgoId = SEosAlgoID.Sha256;
         }
