@@ -214,7 +214,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             {
                 writer.WriteRaw(customKey.WriteXmlString());
             }
-            writer.WriteEndElement();
+            writer.WriteFullEndElement();
             if (CustomRollPrivacyKeys)
             {
                 writer.WriteStartElement("CustomRollPrivacyKeys", "http://programmer.example/schema");

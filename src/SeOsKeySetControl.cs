@@ -338,10 +338,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         keySetComboBox.SelectedItem = StandardSeosAdfKeySet;
                     else if (keySetComboBox.Properties.Items.Contains(StandardSeosGdfKeySet))
                         keySetComboBox.SelectedItem = StandardSeosGdfKeySet;
-                    // Index 0 always wins and overrides the Standard selection just made. In lists
-                    // filled by Load, "Standard" is moved to index 0 when present. A fallback
-                    // still returns false, so callers can tell it apart from an exact match.
-                    keySetComboBox.SelectedIndex = 0;
+                    // Index 0 is the fallback only when Standard is not listed. A fallback still
+                    // returns false, so callers can tell it apart from an exact match.
+                    else
+                        keySetComboBox.SelectedIndex = 0;
                 }
             }
             else

@@ -331,7 +331,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 // Deleting needs GDF authentication with the integrator keys, so the GDF is
                 // upgraded from the Standard set first. Only a result of None stops the delete;
                 // every partial level carries on.
-                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() {Name = STANDARD_KEYSET_IDENTIFIER}, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
+                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
 
                 if (seosKeyRollingResult == GdfSecurityLevel.None)
                 {
@@ -443,10 +443,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             // Key rolling needs the read keys of the current application, the
                             // create keys of the new one (rollKeys true selects the change key
                             // sets) and the new SO encryption key.
-                            keys.AddRange(GetSOReadRequiredKeyOIDs(executeInfo, out referencedKeySetNames));
-                            // referencedKeySetNames is reassigned by each helper call, so it holds
-                            // only the names from the last call, plus any added afterwards.
+                            keys.AddRange(GetSOReadRequiredKeyOIDs(executeInfo, out var soReadKeySetNames));
                             keys.AddRange(GetCreateSoApplicationRequiredKeyOIDs(executeInfo, true, out referencedKeySetNames));
+                            referencedKeySetNames = soReadKeySetNames.Concat(referencedKeySetNames).ToList();
                             keys.Add(ResolveSeosKey(executeInfo, keySet.SOEncryptionKey, KeyIdentifier.ElbetoAccessB5DataEncryptionOID));
                             // The Standard set and unnamed keys are never reported as referenced
                             // key sets. Only named custom sets are.
@@ -457,8 +456,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             break;
 
                         case WorkInstructionType.Write:
-                            keys = new List<string>(GetSOWriteRequiredKeyOIDs(executeInfo, out referencedKeySetNames));
+                            keys = new List<string>(GetSOWriteRequiredKeyOIDs(executeInfo, out var soWriteKeySetNames));
                             keys.AddRange(GetCreateSoApplicationRequiredKeyOIDs(executeInfo, false, out referencedKeySetNames));
+                            referencedKeySetNames = soWriteKeySetNames.Concat(referencedKeySetNames).ToList();
                             break;
 
                         case WorkInstructionType.Read:
@@ -735,7 +735,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 // assumed to accept the custom GDF keys below already.
                 if (((SeOsKeySet)KeySet).GdfChangeOrUpgradeRequired)
                 {
-                    var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
+                    var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
 
                     if (seosKeyRollingResult == GdfSecurityLevel.None)
                     {
@@ -750,11 +750,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                 createAdfParameters.GDFPrivMacKeyOid = ResolveSeosKey(executeInfo, SeosKeySet.GDFAuthKeySet, KeyIdentifier.CustomGdfPrivMacKeyOID);
 
-                // The ADF is created under the GDF's non-integrator key slots, even though the
-                // OIDs come from the Custom GDF roles.
-                createAdfParameters.GDFPrivKeyId = SEosKeyID.GdfAuthenticationPrivacyKey;
+                // The ADF is created under the GDF's integrator key slots, which hold the Custom GDF keys.
+                createAdfParameters.GDFPrivKeyId = SEosKeyID.GdfAuthenticationPrivacyKeyIntegrator;
 
-                createAdfParameters.GDFAuthKeyId = SEosKeyID.GdfAuthenticationELBETOKey;
+                createAdfParameters.GDFAuthKeyId = SEosKeyID.GdfAuthenticationELBETOKeyIntegrator;
 
                 // A GDF key may come from either the encoder's known keys or the customer keys. A
                 // null OID fails before KeyExists is consulted.
@@ -1174,7 +1173,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 {
                     // The empty body is deliberate: success with the Standard set goes straight on
                     // to loading the keys.
-                    if (authKeySet.Name != STANDARD_KEYSET_IDENTIFIER && AuthenticateGdfIntegratorChangeKey(executeInfo, programmer, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, integratorChangeKeyOid, out gdfEncPrivKeyOid, out gdfMacPrivKeyOid, out errorMsg)) { }
+                    if (authKeySet.Name != STANDARD_KEYSET_IDENTIFIER && AuthenticateGdfIntegratorChangeKey(executeInfo, programmer, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, integratorChangeKeyOid, out gdfEncPrivKeyOid, out gdfMacPrivKeyOid, out errorMsg)) { }
                     else
                     {
                         // The last fallback uses changeKeySet's change key, which covers a card
@@ -1372,7 +1371,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             if (!AuthenticateGdfIntegratorChangeKey(executeInfo, programmer, authKeySet, gdfChgKeyOid, out gdfEncPrivKeyOid, out gdfPrivMacKeyOid, out errorMsg))
             {
                 // Try once more with the standard keyset authentication keys......
-                if (authKeySet.Name != STANDARD_KEYSET_IDENTIFIER && AuthenticateGdfIntegratorChangeKey(executeInfo, programmer, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, gdfChgKeyOid, out gdfEncPrivKeyOid, out gdfPrivMacKeyOid, out errorMsg))
+                if (authKeySet.Name != STANDARD_KEYSET_IDENTIFIER && AuthenticateGdfIntegratorChangeKey(executeInfo, programmer, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, gdfChgKeyOid, out gdfEncPrivKeyOid, out gdfPrivMacKeyOid, out errorMsg))
                 {
                 }
                 else
@@ -1576,7 +1575,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
                 else if (SeosKeySet.GDFAuthKeySet.Name != STANDARD_KEYSET_IDENTIFIER)
                 {
-                    var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
+                    var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
 
                     if (seosKeyRollingResult == GdfSecurityLevel.None)
                     {
@@ -1586,7 +1585,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
                 else
                 {
-                    if (!ChangeIntegratorAuthKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg))
+                    if (!ChangeIntegratorAuthKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg))
                     {
                         Logging.Instance.LogEvent(this, TraceEventType.Error, "Error: upgrading GDF to minimum security standards.  Unable to roll ELBETO Access Application keys.");
                         return false;
@@ -1665,7 +1664,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             }
             else if (SeosKeySet.GDFAuthKeySet.Name != STANDARD_KEYSET_IDENTIFIER)
             {
-                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
+                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg);
 
                 if (seosKeyRollingResult == GdfSecurityLevel.None)
                 {
@@ -1675,7 +1674,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             }
             else
             {
-                if (!ChangeIntegratorAuthKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg))
+                if (!ChangeIntegratorAuthKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, SeosKeySet.GDFAuthKeySet, programmer, out errorMsg))
                 {
                     Logging.Instance.LogEvent(this, TraceEventType.Error, "Error upgrading GDF to minimum security standards.  Unable to roll Custom Application keys.");
                     return false;
@@ -1842,7 +1841,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
 
                 // The upgrade always starts from the Standard set, toward the auth GDF set.
-                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { Name = STANDARD_KEYSET_IDENTIFIER }, keySetAccess.GDFAuthKeySet, programmer,
+                var seosKeyRollingResult = UpdateGdfKeys(executeInfo, new SeosKey() { KeyType = KeyType.KeySet, Name = STANDARD_KEYSET_IDENTIFIER }, keySetAccess.GDFAuthKeySet, programmer,
                                                          out errorMsg);
 
                 if (seosKeyRollingResult == GdfSecurityLevel.None)

@@ -23,17 +23,17 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         public bool IsPrimaryKey { get; set; }
 
         /// <summary>
-        /// Equal by name, OID, type and slot, so that a key set reference made again from its name
-        /// is found in a list that holds another instance.
+        /// Two key set references are equal when their names are, so that one made again from its
+        /// name is found in a list that holds another instance; other keys by name, OID, type and slot.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return obj is SeosKey other && other.Name == Name && other.OID == OID && other.KeyType == KeyType && other.KeyID == KeyID;
+            return obj is SeosKey other && other.Name == Name && other.KeyType == KeyType && (KeyType == KeyType.KeySet || other.OID == OID && other.KeyID == KeyID);
         }
 
         public override int GetHashCode()
         {
-            return (Name ?? string.Empty).GetHashCode() ^ (OID ?? string.Empty).GetHashCode() ^ (int)KeyType ^ (int)KeyID;
+            return (Name ?? string.Empty).GetHashCode() ^ (int)KeyType;
         }
 
         public override string ToString()

@@ -72,11 +72,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         public bool KeyChangeMode { get; set; }
 
         /// <summary>
-        /// Row 0 holds the auth change key in key change mode. The OID check in
-        /// ValidateMinumumRequiredKeysDefined skips every row below this index: 3 rows with change
-        /// mode on, 2 with it off.
+        /// Row 0 holds the auth change key in key change mode, and the user keys start right after
+        /// it (at row 0 otherwise). The OID check in ValidateMinumumRequiredKeysDefined starts here.
         /// </summary>
-        public int StartingCustomKeyIndex => KeyChangeMode ? ADF_AUTH_CHANGE_KEY_ROW_INDEX + 3 : ADF_AUTH_CHANGE_KEY_ROW_INDEX + 2;
+        public int StartingCustomKeyIndex => KeyChangeMode ? ADF_AUTH_CHANGE_KEY_ROW_INDEX + 1 : ADF_AUTH_CHANGE_KEY_ROW_INDEX;
 
         public void InitializeGridKeys(SortedList<SEosKeyID, SeosKey> customKeys, SeosKey authChangeKey)
         {

@@ -217,7 +217,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             {
                 this.SeosKey = new SeosKey
                 {
-                    KeyID = FindUnusedKeyID(),
+                    KeyID = _originalKeyID = FindUnusedKeyID(),
                     Name = Properties.Resources.Admin,
                     IsReadKey = true,
                     IsWriteKey = true,

@@ -25,12 +25,16 @@ namespace Security.Tests
             keySet.ADFPrivacyEncryptionKey.OID = "0A";
             keySet.ADFMacKey.OID = "0B";
             keySet.ADFAuthChangeKey.OID = "0C";
-            keySet.AddCustomKey(new SeosKey { Name = "Reader", OID = "11", KeyID = SEosKeyID.Key02, IsReadKey = true, KeyFlags = SEosKeyFlags.ReadKey });
-            keySet.AddCustomKey(new SeosKey { Name = "Writer", OID = "12", KeyID = SEosKeyID.Key03, IsWriteKey = true, IsUpdateKey = true, IsPrimaryKey = true });
             keySet.ADFPrivacyEncryptionChangeKey = new SeosKey { Name = "NewEnc", OID = "21", KeyID = SEosKeyID.Key01 };
             keySet.ADFMacChangeKey = new SeosKey { Name = "NewMac", OID = "22", KeyID = SEosKeyID.Key01 };
 
             var copy = new SeOsKeySet();
+            copy.ReadXmlString(keySet.WriteXmlString());
+            Assert.Equal(("21", "22"), (copy.ADFPrivacyEncryptionChangeKey.OID, copy.ADFMacChangeKey.OID)); // with no custom keys
+
+            keySet.AddCustomKey(new SeosKey { Name = "Reader", OID = "11", KeyID = SEosKeyID.Key02, IsReadKey = true, KeyFlags = SEosKeyFlags.ReadKey });
+            keySet.AddCustomKey(new SeosKey { Name = "Writer", OID = "12", KeyID = SEosKeyID.Key03, IsWriteKey = true, IsUpdateKey = true, IsPrimaryKey = true });
+            copy = new SeOsKeySet();
             copy.ReadXmlString(keySet.WriteXmlString());
 
             Assert.Equal(keySet.WriteXmlString(), copy.WriteXmlString());
@@ -65,17 +69,17 @@ namespace Security.Tests
             var keys = write.GetReferencedKeyInfo(info, out var names);
             Assert.Contains(std[KeyIdentifier.ElbetoAccessA1AdfKeyWriteOID].OID, keys);
             Assert.Contains(customer[KeyIdentifier.ElbetoAccessB5DataEncryptionOID].OID, keys);
-            Assert.Empty(names); // the create-application call's names replace the write call's
+            Assert.Equal(new[] { "Customer A" }, names);
 
             var roll = new SeOsWorkInstruction { DataType = DataType.FormatData, InstructionType = WorkInstructionType.KeyRolling };
             keySet = (SeOsKeySet)roll.KeySet;
-            keySet.ElbetoAccessAuthKey = KeySetRef("Standard");
-            keySet.ElbetoAccessChangeKey = KeySetRef("Customer A");
-            keySet.SOEncryptionKey = KeySetRef("Customer A");
+            keySet.ElbetoAccessAuthKey = KeySetRef("Customer A");
+            keySet.ElbetoAccessChangeKey = KeySetRef("Standard");
+            keySet.SOEncryptionKey = KeySetRef("Standard");
             keys = roll.GetReferencedKeyInfo(info, out names);
             Assert.Contains(customer[KeyIdentifier.ElbetoAccessA1AdfKeyReadOID].OID, keys);
             Assert.Contains(std[KeyIdentifier.ElbetoAccessA1AdfKeyReadOID].OID, keys);
-            Assert.Equal(new[] { "Customer A", "Customer A" }, names);
+            Assert.Equal(new[] { "Customer A" }, names);
 
             var delete = new SeOsWorkInstruction { DataType = DataType.CustomData, InstructionType = WorkInstructionType.Delete };
             ((SeOsKeySet)delete.KeySet).GDFAuthKeySet = KeySetRef("Customer A");

@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
+using DevExpress.XtraEditors;
 using ELBETO.PACSFormat;
 using ELBETO.UniversalEncoder.SeOsUniversalPlugin;
 using ELBETO.UniversalEncoder.SeOsUniversalPlugin.Properties;
 using ELBETO.UniversalProgrammer.Base;
+using ELBETO.UniversalProgrammer.Core.KeyManagement;
 using ElbetoGlobal.Smartcard.CardEdge.Artemis;
 using ElbetoGlobal.Smartcard.CardEdge.SEos;
+using ElbetoGlobal.Smartcard.Reader.Artemis.Configuration;
 using Xunit;
 
 namespace Security.Tests
@@ -106,14 +110,28 @@ namespace Security.Tests
             Assert.Equal(Credential, read.Data);
         }
 
+        /// <summary>A new GDF key set, made as the key set control's "New key set" link makes it.</summary>
+        private static SeosKey NewGdfKeySet(CardHost card, string name)
+        {
+            EventHandler fill = (sender, e) => { var form = (KeySetForm)sender; form.KeySetName = name; form.OkButton.PerformClick(); };
+            XtraForm.FormShown += fill;
+            try { return SeOsKeySetControl.CreateNewKeySet(card.Info.EncoderName, card.Info.KeyRef, "Seos GDF", new ComboBoxEdit[0], true); }
+            finally { XtraForm.FormShown -= fill; }
+        }
+
         [Fact]
-        public void CustomWriteCreatesTheAdfAndReadReturnsTheBytesAndUpdateOnlyWritesIntoIt()
+        public void CustomWriteUnderANewGdfKeySetUpgradesTheCardAndReadReturnsTheBytesAndOnlyUpdateOnlyWritesAgain()
         {
             var card = new CardHost("custom write");
             var userKey = card.Oid("Customer key 1");
             var write = Custom(card, WorkInstructionType.Write, userKey);
+            ((SeOsKeySet)write.KeySet).GDFAuthKeySet = NewGdfKeySet(card, "Site GDF");
             write.CustomInfo.CurrentValue = Encoding.ASCII.GetBytes("Alice");
             Assert.True(card.Run(write, out var errorMsg), errorMsg);
+            var site = card.Info.KeyRef.KeySets["Site GDF"];
+            var gdf = DispatcherFactory.CardInField("custom write").Gdf.AuthenticationKeys;
+            Assert.Equal(new[] { site[KeyIdentifier.CustomGdfAuthKeyOID].OID, site[KeyIdentifier.ELBETOKeyRollingKeyOID].OID, site[KeyIdentifier.IntegratorGdfAuthKeyOID].OID },
+                new[] { gdf[SEosKeyID.GdfAuthenticationELBETOKeyIntegrator], gdf[SEosKeyID.GdfChangeCredentialKey], gdf[SEosKeyID.GdfAuthenticationELBETOKey] });
             var adf = DispatcherFactory.CardInField("custom write").Adfs[AdfOid];
             Assert.Equal(userKey, adf.AuthenticationKeys[SEosKeyID.Key01]);
             Assert.Equal(new byte[] { 1 }, adf.GetDataAccessList[0].ReferenceQualifiers);
@@ -122,6 +140,8 @@ namespace Security.Tests
             Assert.True(card.Run(read, out errorMsg), errorMsg);
             Assert.Equal("Alice", Encoding.ASCII.GetString(read.Data));
 
+            Assert.False(card.Run(write, out errorMsg));
+            Assert.Contains("already holds", errorMsg);
             var update = Custom(card, WorkInstructionType.Write, userKey, mode: SeosCustomWriteMode.UpdateOnly);
             update.CustomInfo.CurrentValue = Encoding.ASCII.GetBytes("Bob");
             Assert.True(card.Run(update, out errorMsg), errorMsg);
@@ -174,7 +194,13 @@ namespace Security.Tests
             write.CustomInfo.CurrentValue = new byte[] { 1, 2 };
             Assert.True(card.Run(write, out var errorMsg), errorMsg);
 
+            // One work order with the Standard set: the credential and the delete need no GDF upgrade.
+            card.Info.PreviousWorkInstructions = new List<IWorkOrderInstruction> { write };
+            Assert.True(card.Run(Credentials(WorkInstructionType.Write), out errorMsg), errorMsg);
             Assert.True(card.Run(Custom(card, WorkInstructionType.Delete, userKey), out errorMsg), errorMsg);
+            var blankGdf = card.Info.KeyRef.NewBlankCard(Csn).Gdf;
+            Assert.Equal(blankGdf.AuthenticationKeys, DispatcherFactory.CardInField("custom delete").Gdf.AuthenticationKeys);
+            Assert.Equal(blankGdf.PrivacyKeys, DispatcherFactory.CardInField("custom delete").Gdf.PrivacyKeys);
             Assert.False(card.Run(Custom(card, WorkInstructionType.Read, userKey), out errorMsg));
             Assert.Equal(Resources.ErrorSeosAdfOidNotFound, errorMsg);
 

@@ -180,16 +180,16 @@ namespace Security.Tests
         [Fact]
         public void KeyGridRefusesARowWithoutAKeyUntilOneIsChosen()
         {
-            var grid = new SeosKeyGridControl { KeyRef = _keyRef };
+            var grid = new SeosKeyGridControl { KeyRef = _keyRef, KeyChangeMode = true };
             using (Show(grid))
             {
-                // Without change mode the check starts at the third row.
-                grid.InitializeGridKeys(KeySet(Role("Reader", SEosKeyID.Key02, K2, "R"), Role("Admin", SEosKeyID.Key03, K3, "RWC"),
-                                               Role("Writer", SEosKeyID.Key04, "", "W")).CustomKeys, new SeosKey());
+                // In change mode row 0 is the auth change key and the first user key follows it.
+                grid.InitializeGridKeys(KeySet(Role("Reader", SEosKeyID.Key02, "", "R"), Role("Admin", SEosKeyID.Key03, K3, "RWC")).CustomKeys,
+                                        new SeosKey { OID = K1, KeyID = SEosKeyID.Key01 });
                 Assert.False(grid.ValidateMinumumRequiredKeysDefined());
-                Assert.Equal(new[] { string.Format(Resources.MisconfiguredKeyWarningMessage, "Writer") }, _messages);
+                Assert.Equal(new[] { string.Format(Resources.MisconfiguredKeyWarningMessage, "Reader") }, _messages);
 
-                SetCell(grid, 2, "CustomKey", _keyRef.CustomerKeys.First(k => k.OID == K4));
+                SetCell(grid, 1, "CustomKey", _keyRef.CustomerKeys.First(k => k.OID == K4));
                 Assert.True(grid.ValidateMinumumRequiredKeysDefined());
             }
         }
@@ -236,6 +236,11 @@ namespace Security.Tests
                 Assert.Equal("Customer A", chosen.ElbetoAccessChangeKey.Name);
                 Assert.Equal((KeyType.CustomUser, K2), (chosen.SOEncryptionKey.KeyType, chosen.SOEncryptionKey.OID));
             }
+
+            // A new instruction's SO list shows Standard, though Customer A is listed before it.
+            var fresh = new SeOsKeySetControl { DataType = DataType.FormatData, InstructionType = WorkInstructionType.Write, KeySet = new SeOsKeySet(), KeyRef = _keyRef };
+            using (Show(fresh))
+                Assert.Equal("Standard", Find<ComboBoxEdit>(fresh, "soEncryptKeyComboBox").SelectedItem.ToString());
         }
 
         [Fact]

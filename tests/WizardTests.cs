@@ -276,13 +276,14 @@ namespace Security.Tests
                 Next(w, "privacyKeyConfigAppWizardPage");
                 PrivacyKeys(w, "seosPrivacyKeyConfigControl1", privacyEnc, privacyMac);
                 Next(w, "primaryKeyRoleWizardPage");
+                Next(w, "primaryKeyRoleWizardPage"); // the new role has no key yet
                 PickKey(w, "customKeyComboBox1", user);
                 Find<TextEdit>(w, "nameTextEdit").Text = "Reader";
                 Next(w, "adfConfigWizardPage");
                 Next(w, "customDataPluginWizardPage");
                 CustomData(w, "Badge");
                 Finish(w);
-            });
+            }, messages: new[] { Resources.CustomKeyNotSelected });
             var memMap = (SeosMemMap)write.MemoryMapConfig;
             var keySet = (SeOsKeySet)write.KeySet;
             Assert.Equal((AdfOid, SeosCustomWriteMode.Standard, "D0"), (memMap.AdfOid, memMap.CustomWriteMode, memMap.PrimaryObjectTag));

@@ -170,6 +170,8 @@ namespace ElbetoGlobal.UniversalEncoder.Stubs.SeosProgrammer
         public void CreateADF(SeosCreateADFParameters parameters)
         {
             AuthenticateGDF(parameters.GDFPrivEncKeyOid, parameters.GDFPrivMacKeyOid, parameters.GDFAuthKeyOid, parameters.GDFPrivKeyId, parameters.GDFAuthKeyId);
+            if (Card.Adfs.ContainsKey(parameters.ADFOid))
+                throw new SeosProgrammerException(SeosProgramerStatus.SW_CONDITIONS_NOT_SATISFIED, "The card already holds ADF " + parameters.ADFOid + ".");
             var adf = new SimulatedCardFile();
             foreach (var privacyKey in parameters.PrivacyKeyObjects)
                 adf.PrivacyKeys[privacyKey.KeyId] = new[] { privacyKey.EncryptionKeyOid, privacyKey.MacKeyOid };

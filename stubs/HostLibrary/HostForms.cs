@@ -211,7 +211,10 @@ namespace ELBETO.UniversalProgrammer.Core.KeyManagement
     {
         private static readonly Dictionary<string, KeyIdentifier[]> NewKeysByType = new Dictionary<string, KeyIdentifier[]>
         {
-            ["Seos GDF"] = new[] { KeyIdentifier.CustomGdfPrivEncKeyOID, KeyIdentifier.CustomGdfPrivMacKeyOID, KeyIdentifier.CustomGdfAuthKeyOID },
+            ["Seos GDF"] = new[] { KeyIdentifier.CustomGdfPrivEncKeyOID, KeyIdentifier.CustomGdfPrivMacKeyOID, KeyIdentifier.CustomGdfAuthKeyOID,
+                                   KeyIdentifier.StandardGdfPrivEncKeyOID, KeyIdentifier.StandardGdfPrivMacKeyOID, KeyIdentifier.StandardGdfAuthKeyOID,
+                                   KeyIdentifier.InstantGdfPrivEncKeyOID, KeyIdentifier.InstantGdfPrivMacKeyOID, KeyIdentifier.IntegratorGdfPrivEncKeyOID,
+                                   KeyIdentifier.IntegratorGdfPrivMacKeyOID, KeyIdentifier.IntegratorGdfAuthKeyOID, KeyIdentifier.ELBETOKeyRollingKeyOID },
             ["Seos"] = new[] { KeyIdentifier.ElbetoAccessA1AdfKey0EncOID, KeyIdentifier.ElbetoAccessA1AdfKey0MacOID, KeyIdentifier.ElbetoAccessA1AdfKeyReadOID,
                                KeyIdentifier.ElbetoAccessA1AdfKeyWriteOID, KeyIdentifier.ElbetoAccessA1AdfKeyLicenseOID },
             ["SO"] = new[] { KeyIdentifier.ElbetoAccessB5DataEncryptionOID },
@@ -219,9 +222,7 @@ namespace ELBETO.UniversalProgrammer.Core.KeyManagement
 
         private static readonly Dictionary<string, KeyIdentifier[]> CopiedKeysByType = new Dictionary<string, KeyIdentifier[]>
         {
-            ["Seos GDF"] = new[] { KeyIdentifier.StandardGdfPrivEncKeyOID, KeyIdentifier.StandardGdfPrivMacKeyOID, KeyIdentifier.StandardGdfAuthKeyOID,
-                                   KeyIdentifier.InstantGdfPrivEncKeyOID, KeyIdentifier.InstantGdfPrivMacKeyOID, KeyIdentifier.IntegratorGdfPrivEncKeyOID,
-                                   KeyIdentifier.IntegratorGdfPrivMacKeyOID, KeyIdentifier.IntegratorGdfAuthKeyOID, KeyIdentifier.ELBETOKeyRollingKeyOID },
+            ["Seos GDF"] = new KeyIdentifier[0],
             ["Seos"] = new[] { KeyIdentifier.ElbetoAccessA0AdfOID },
             ["SO"] = new KeyIdentifier[0],
         };

@@ -146,7 +146,7 @@ namespace ELBETO.UniversalProgrammer.Base
             return CustomerKeys.Where(key => key.Length == length).ToList();
         }
 
-        /// <summary>A blank card whose GDF holds the keys of the Standard key set.</summary>
+        /// <summary>A blank card whose GDF holds the keys of the Standard key set, its Custom GDF keys in the integrator slots.</summary>
         public SimulatedCard NewBlankCard(byte[] csn)
         {
             var standard = KeySets["Standard"];
@@ -154,8 +154,8 @@ namespace ELBETO.UniversalProgrammer.Base
             card.Gdf.PrivacyKeys[SEosKeyID.GdfAuthenticationPrivacyKey] = new[] { standard[KeyIdentifier.StandardGdfPrivEncKeyOID].OID, standard[KeyIdentifier.StandardGdfPrivMacKeyOID].OID };
             card.Gdf.AuthenticationKeys[SEosKeyID.GdfAuthenticationELBETOKey] = standard[KeyIdentifier.StandardGdfAuthKeyOID].OID;
             card.Gdf.AuthenticationKeys[SEosKeyID.GdfChangeCredentialKey] = standard[KeyIdentifier.ELBETOKeyRollingKeyOID].OID;
-            card.Gdf.PrivacyKeys[SEosKeyID.GdfAuthenticationPrivacyKeyIntegrator] = new[] { standard[KeyIdentifier.IntegratorGdfPrivEncKeyOID].OID, standard[KeyIdentifier.IntegratorGdfPrivMacKeyOID].OID };
-            card.Gdf.AuthenticationKeys[SEosKeyID.GdfAuthenticationELBETOKeyIntegrator] = standard[KeyIdentifier.IntegratorGdfAuthKeyOID].OID;
+            card.Gdf.PrivacyKeys[SEosKeyID.GdfAuthenticationPrivacyKeyIntegrator] = new[] { standard[KeyIdentifier.CustomGdfPrivEncKeyOID].OID, standard[KeyIdentifier.CustomGdfPrivMacKeyOID].OID };
+            card.Gdf.AuthenticationKeys[SEosKeyID.GdfAuthenticationELBETOKeyIntegrator] = standard[KeyIdentifier.CustomGdfAuthKeyOID].OID;
             return card;
         }
     }
