@@ -17,9 +17,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 30 };
             buttonPanel.Controls.Add(OkButton);
             buttonPanel.Controls.Add(cancelButton);
+            ClientSize = new System.Drawing.Size(_userKeyRoleControl.Width, _userKeyRoleControl.Height + buttonPanel.Height);
             Controls.Add(_userKeyRoleControl);
             Controls.Add(buttonPanel);
-            ClientSize = new System.Drawing.Size(_userKeyRoleControl.Width, _userKeyRoleControl.Height + buttonPanel.Height);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             AcceptButton = OkButton;
