@@ -59,10 +59,23 @@ namespace DevExpress.XtraEditors
 
     public enum ImageLocation { Default, TopCenter }
 
+    /// <summary>
+    /// A label that sizes to its text once made; one whose designer asks for word wrap keeps the designer's
+    /// width (still its own until then) and wraps within it.
+    /// </summary>
     public class LabelControl : Label
     {
-        public LabelControl() { AutoSize = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        protected override void OnCreateControl()
+        {
+            if (Appearance.TextOptions.WordWrap == WordWrap.Wrap) MaximumSize = new Size(Width, 0);
+            AutoSize = true;
+            base.OnCreateControl();
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+            => MaximumSize.Width == 0 ? base.GetPreferredSize(proposedSize) : TextRenderer.MeasureText(Text, Font, MaximumSize, TextFormatFlags.WordBreak);
     }
 
     public class SimpleButton : Button
