@@ -183,13 +183,14 @@ namespace DevExpress.XtraGrid
             if (_grid.CurrentCell != null) _grid.BeginEdit(true);
         }
 
-        /// <summary>Shows a combo box over the cell; each choice is written to the row at once.</summary>
+        /// <summary>Shows a combo box over the cell, its list as wide as its items; each choice is written to the row at once.</summary>
         internal void ShowComboEditor(GridView view, GridColumn column, int row, RepositoryItemComboBox item)
         {
             CloseEditor();
             int col = IndexOf(column);
             if (col < 0 || row < 0 || row >= _grid.Rows.Count) return;
             var editor = new ComboBoxEdit(item) { Bounds = _grid.GetCellDisplayRectangle(col, row, false) };
+            editor.DropDownWidth = item.Items.Aggregate(editor.Width, (width, i) => Math.Max(width, TextRenderer.MeasureText(editor.GetItemText(i), editor.Font).Width + SystemInformation.VerticalScrollBarWidth));
             editor.Sync(() => editor.SelectedIndex = item.Items.IndexOf(view.GetRowCellValue(row, column)));
             editor.SelectedIndexChanged += (s, e) => view.SetRowCellValue(row, column, editor.SelectedItem);
             editor.Leave += (s, e) => { if (IsHandleCreated) BeginInvoke((Action)CloseEditor); else CloseEditor(); };
