@@ -94,7 +94,8 @@ namespace ELBETO.UniversalProgrammer.Base
             bool matches = EditMaskType != MaskType.RegEx || Regex.IsMatch(text, "^(?:" + EditMask + ")$");
             if (IsHexEntry && text.Length % 2 != 0) matches = false;
             if (text.Length >= MinCharacters && text.Length <= MaxCharacters && matches) return true;
-            XtraMessageBox.Show($"Enter {MinCharacters} to {MaxCharacters} characters that match the required form.", Text);
+            string count = MinCharacters > 0 || MaxCharacters < int.MaxValue ? $"{MinCharacters} to {MaxCharacters} " : "";
+            XtraMessageBox.Show($"Enter {count}characters that match the required form.", Text);
             return false;
         }
     }
