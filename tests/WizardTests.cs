@@ -271,7 +271,7 @@ namespace Security.Tests
             var write = host.Configure(w =>
             {
                 Basic(w, WorkInstructionType.Write, 1, AdfOid);
-                Find<CheckEdit>(w, "standardModeCheckEdit").Checked = true;
+                Assert.True(Find<CheckEdit>(w, "standardModeCheckEdit").Checked && !Find<CustomKeyComboBox>(w, "singleKeyComboBox").Enabled);
                 Find<ComboBoxEdit>(Find<GroupControl>(w, "gdfAuthKeysetGroup"), "ddlGdfAuthKeySets").SelectedItem = new SeosKey { Name = "Standard", KeyType = KeyType.KeySet };
                 Next(w, "privacyKeyConfigAppWizardPage");
                 PrivacyKeys(w, "seosPrivacyKeyConfigControl1", privacyEnc, privacyMac);
