@@ -217,6 +217,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                 this.seosKeySetControl1.KeySet = keySet;
                 this.seosKeySetControl1.KeyRef = seosAdfConfigControl1.KeyRef = executeInfo.KeyRef;
+                this.seosKeySetControl1.ReaderName = executeInfo.EncoderName;
 
                 this.seosPrivacyKeyConfigControl1.AdfConfig = edefMemConfig;
                 this.seosPrivacyKeyConfigControl1.KeySet = keySet;
