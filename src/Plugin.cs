@@ -1,5 +1,6 @@
 namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin {
     using System;
+    using System.Collections.Generic;
     using System.Resources;
 
     using ELBETO.UniversalProgrammer.Base;
@@ -17,25 +18,16 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin {
     public enum AccessListType {Get, Put }
     public enum AdfEntryTableId { AdfRoot, ObjectTag, UserRole };
     public enum SeosKeyMode { Single, Multiple };
-}
-
-namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
-{
-    using ELBETO.UniversalProgrammer.Base;
 
     /// <summary>The plug-in class that the host loads and calls for Seos work instructions.</summary>
-    public class SeOsTechnologyPlugin : ITechnologyPlugin
-    {
-        public IWorkOrderInstruction CreateWorkInstruction()
-        {
+    public class SeOsTechnologyPlugin : ITechnologyPlugin {
+        public IWorkOrderInstruction CreateWorkInstruction() {
             return new SeOsWorkInstruction();
         }
 
-        public bool ConfigureWorkInstruction(IWorkOrderInstruction workInstruction, System.Collections.Generic.IList<IWorkOrderInstruction> previousWorkInstructions, WorkOrderExecuteInfo executeInfo)
-        {
-            using (SeosWorkInstructionWizard wizard = new SeosWorkInstructionWizard(this, previousWorkInstructions, workInstruction, executeInfo))
-            {
-                return wizard.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+        public bool ConfigureWorkInstruction(IWorkOrderInstruction workInstruction, IList<IWorkOrderInstruction> previousWorkInstructions, WorkOrderExecuteInfo executeInfo) {
+            using (SeosWorkInstructionWizard wizard = new SeosWorkInstructionWizard(this, previousWorkInstructions, workInstruction, executeInfo)) {
+                return wizard.ShowDialog() == DialogResult.OK;
             }
         }
     }
