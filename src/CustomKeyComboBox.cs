@@ -32,7 +32,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
         public EncoderKeyReference KeyRef
         {
-            get { return _keyRef; }
             set
             {
                 _keyRef = value;

@@ -12,19 +12,19 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         public EditUserKeyRoleDialog()
         {
             Text = "User role";
-            OkButton = new SimpleButton { Text = "OK", Dock = DockStyle.Right };
+            var okButton = new SimpleButton { Text = "OK", Dock = DockStyle.Right };
             var cancelButton = new SimpleButton { Text = "Cancel", Dock = DockStyle.Right, DialogResult = DialogResult.Cancel };
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 30 };
-            buttonPanel.Controls.Add(OkButton);
+            buttonPanel.Controls.Add(okButton);
             buttonPanel.Controls.Add(cancelButton);
             ClientSize = new System.Drawing.Size(_userKeyRoleControl.Width, _userKeyRoleControl.Height + buttonPanel.Height);
             Controls.Add(_userKeyRoleControl);
             Controls.Add(buttonPanel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = OkButton;
+            AcceptButton = okButton;
             CancelButton = cancelButton;
-            OkButton.Click += (sender, e) =>
+            okButton.Click += (sender, e) =>
             {
                 if (_userKeyRoleControl.ValidateConfiguration())
                 {
@@ -33,11 +33,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             };
         }
 
-        public SimpleButton OkButton { get; }
-
         public bool KeyIdEnabled
         {
-            get { return _userKeyRoleControl.KeyIdEnabled; }
             set { _userKeyRoleControl.KeyIdEnabled = value; }
         }
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElbetoGlobal.Smartcard.CardEdge.SEos;
@@ -9,7 +8,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
     /// An access-list entry of a custom ADF: the keys (reference qualifiers) that may get or put
     /// one object tag, named for the user role they come from.
     /// </summary>
-    [Serializable]
     public class SeosAdfEntry : SeosACLEntry
     {
         public string Name { get; set; }

@@ -1,10 +1,8 @@
-using System;
 using System.Collections.Generic;
 
 namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 {
     /// <summary>The Get Data and Put Data access lists of one ADF object.</summary>
-    [Serializable]
     public class SeosAdfObject
     {
         public List<SeosAdfEntry> GetDataAccessList { get; set; } = new List<SeosAdfEntry>();

@@ -9,7 +9,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
     /// One key of a Seos key set: a named key set reference (KeyType.KeySet, resolved by name) or a
     /// customer key (its own OID), with its slot, flags and the rights it gives in a custom ADF.
     /// </summary>
-    [Serializable]
     public class SeosKey
     {
         public string Name { get; set; }

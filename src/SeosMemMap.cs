@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,7 +7,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
     /// The memory map of a custom ADF: its OID, the data object the instruction reads or writes,
     /// how it is written, and the ADF objects with their access lists.
     /// </summary>
-    [Serializable]
     public class SeosMemMap
     {
         public string AdfOid { get; set; }

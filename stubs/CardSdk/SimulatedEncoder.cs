@@ -20,8 +20,8 @@ namespace ElbetoGlobal.Smartcard.CardEdge.Artemis
         public readonly List<SeosACLEntry> GetDataAccessList = new List<SeosACLEntry>();
         public readonly Dictionary<string, string> DataObjects = new Dictionary<string, string>();
 
-        // The access-control application's secure object: its PAC bits and the SO key that sealed them.
-        public string WriteKeyOid, LicenseKeyOid, SoEncryptionKeyOid, ObjectIdentifier;
+        // The access-control application's secure object: the key that writes it and its PAC bits.
+        public string WriteKeyOid;
         public bool[] Pac;
     }
 
@@ -206,7 +206,7 @@ namespace ElbetoGlobal.UniversalEncoder.Stubs.SeosProgrammer
         public void CreatePACSOApplication(SeosCreateSOApplicationParameters parameters)
         {
             AuthenticateGDF(parameters.GDFPrivEncKeyOid, parameters.GDFPrivMacKeyOid, parameters.GDFAuthKeyOid, parameters.GDFPrivKeyId, parameters.GDFAuthKeyId);
-            var adf = new SimulatedCardFile { WriteKeyOid = parameters.ADFKey2Oid, LicenseKeyOid = parameters.ADFKey3Oid };
+            var adf = new SimulatedCardFile { WriteKeyOid = parameters.ADFKey2Oid };
             adf.PrivacyKeys[SEosKeyID.SamEsamAuthenticationKey] = new[] { parameters.ADFKey0EncOid, parameters.ADFKey0MacOid };
             adf.AuthenticationKeys[SEosKeyID.ElbetoAccessKeyReadWrite] = parameters.ADFKey1Oid;
             Card.Adfs[parameters.ADFOid] = adf;
@@ -221,8 +221,6 @@ namespace ElbetoGlobal.UniversalEncoder.Stubs.SeosProgrammer
             if (adf.Pac != null && !parameters.ShouldOverwrite)
                 throw new SeosProgrammerException(SeosProgramerStatus.SW_CONDITIONS_NOT_SATISFIED, "The card already holds a credential.");
             adf.Pac = (bool[])parameters.PAC.Clone();
-            adf.SoEncryptionKeyOid = parameters.SOEncryptionKeyOID;
-            adf.ObjectIdentifier = parameters.ObjectIdentifier;
         }
 
         public bool[] ReadSOCredentials(SeosReadSOParameters parameters)

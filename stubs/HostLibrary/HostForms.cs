@@ -161,7 +161,7 @@ namespace ELBETO.UniversalProgrammer.Core
 
         public IFormatStore FormatStore { get; set; }
         public WorkInstructionType InstructionType { get; set; }
-        public IList<IWorkOrderInstruction> PreviousWorkInstructions { get; set; }
+        public IList<IWorkOrderInstruction> PreviousWorkInstructions { set { } }
         public string SelectedFormatName { get => _format.FormatName; set => _format.FormatName = value; }
 
         public void SetSelectedFormat(Format format)

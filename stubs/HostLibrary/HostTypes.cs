@@ -56,7 +56,6 @@ namespace ELBETO.UniversalProgrammer.Base
     }
 
     /// <summary>The value a custom-data instruction writes, and the custom data plug-in and field it comes from.</summary>
-    [Serializable]
     public class CustomDataInfo
     {
         public CustomDataInfo(string fieldName, uint pluginID, object currentValue)
@@ -129,7 +128,6 @@ namespace ELBETO.UniversalProgrammer.Base
     }
 
     /// <summary>A key the encoder knows, by label and OID.</summary>
-    [Serializable]
     public class Key
     {
         public string KeyLabel { get; set; }

@@ -12,11 +12,8 @@ using ElbetoGlobal.Smartcard.Reader.Artemis.Configuration;
 
 namespace ELBETO.PACSFormat
 {
-    [Serializable]
     public class FormatParameter
     {
-        public FormatParameter() { }
-
         public FormatParameter(string name, int bitLength, long value)
         {
             Name = name;
@@ -29,7 +26,6 @@ namespace ELBETO.PACSFormat
         public long Value { get; set; }
     }
 
-    [Serializable]
     public class Format
     {
         public Format() : this(string.Empty, new List<FormatParameter>()) { }

@@ -508,7 +508,7 @@ namespace DevExpress.XtraEditors
         public bool Visible { get; set; } = true;
         internal string Text { get; }
 
-        /// <summary>Presses the button: raises ButtonClick, then does the default action unless handled.</summary>
+        /// <summary>Presses the button: raises ButtonClick.</summary>
         public void PerformClick() => _owner.Press(this);
     }
 
@@ -558,14 +558,8 @@ namespace DevExpress.XtraEditors
         public NavigatorButtons Buttons { get; }
         public NavigatorButtonsTextLocation TextLocation { get; set; }
         public event NavigatorButtonClickEventHandler ButtonClick;
-        internal Action<NavigatorButton> DefaultAction;
 
-        internal void Press(NavigatorButton button)
-        {
-            var args = new NavigatorButtonClickEventArgs(button);
-            ButtonClick?.Invoke(this, args);
-            if (!args.Handled) DefaultAction?.Invoke(button);
-        }
+        internal void Press(NavigatorButton button) => ButtonClick?.Invoke(this, new NavigatorButtonClickEventArgs(button));
 
         internal void RebuildButtons()
         {

@@ -47,7 +47,6 @@ namespace DevExpress.XtraGrid
 
             EmbeddedNavigator.Dock = DockStyle.Bottom;
             EmbeddedNavigator.Visible = false;
-            EmbeddedNavigator.DefaultAction = OnNavigatorDefault;
             Controls.Add(EmbeddedNavigator);
         }
 
@@ -210,20 +209,6 @@ namespace DevExpress.XtraGrid
         }
 
         internal void RefreshGrid() => _grid.Invalidate();
-
-        void OnNavigatorDefault(NavigatorButton button)
-        {
-            if (!(_mainView is GridView view) || _table == null) return;
-            if (button.ButtonType == NavigatorButtonType.Append)
-            {
-                _table.Rows.Add(_table.NewRow());
-                view.FocusedRowHandle = View.Count - 1;
-            }
-            else if (button.ButtonType == NavigatorButtonType.Remove)
-            {
-                view.DeleteRow(view.FocusedRowHandle);
-            }
-        }
     }
 
     public class ViewCollection : Collection<BaseView>

@@ -177,7 +177,6 @@ namespace DevExpress.XtraTreeList
                     if (!old.TryGetValue(record.Row, out var node)) node = new TreeListNode(this);
                     node.Record = record;
                     node.Children = new List<TreeListNode>();
-                    node.ParentNode = null;
                     _byRow[record.Row] = node;
                     all.Add(node);
                     if (hasKey && record.Row[KeyFieldName] != DBNull.Value) byKey[record.Row[KeyFieldName]] = node;
@@ -187,10 +186,7 @@ namespace DevExpress.XtraTreeList
                 {
                     object parentKey = hasParent ? node.Record.Row[ParentFieldName] : DBNull.Value;
                     if (parentKey != DBNull.Value && byKey.TryGetValue(parentKey, out var parent) && parent != node)
-                    {
-                        node.ParentNode = parent;
                         parent.Children.Add(node);
-                    }
                     else roots.Add(node);
                 }
             }
@@ -310,7 +306,6 @@ namespace DevExpress.XtraTreeList.Nodes
         internal List<TreeListNode> Children = new List<TreeListNode>();
 
         public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; internal set; }
         public bool Expanded { get; set; }
 
         public TreeListNodes Nodes { get { TreeList.EnsureNodes(); return new TreeListNodes(Children); } }
