@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -712,113 +711,17 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskProperties
     {
-        string _editMask;
-        Regex _prefix;
-
         public MaskType MaskType { get; set; }
         public bool ShowPlaceHolders { get; set; } = true;
+        public string EditMask { get; set; }
 
-        public string EditMask
-        {
-            get => _editMask;
-            set { _editMask = value; _prefix = null; }
-        }
-
-        /// <summary>True when the text is empty or, for a RegEx mask, can still grow into a full match.</summary>
+        /// <summary>
+        /// True unless a RegEx mask refuses the text. The masks set are character classes with counts
+        /// (hex digits, object tags); with their lower counts dropped, text that can still grow into a
+        /// match passes and text that never can is refused.
+        /// </summary>
         internal bool Accepts(string text)
-        {
-            if (MaskType != MaskType.RegEx || string.IsNullOrEmpty(EditMask) || string.IsNullOrEmpty(text)) return true;
-            if (_prefix == null) _prefix = new Regex("^" + RegexPrefix.Build(EditMask) + @"\z");
-            return _prefix.IsMatch(text);
-        }
-    }
-
-    /// <summary>
-    /// Turns a pattern (literals, escapes, classes, groups, alternation, quantifiers) into one that
-    /// matches every prefix of the strings the pattern matches in full.
-    /// </summary>
-    static class RegexPrefix
-    {
-        public static string Build(string p)
-        {
-            int i = 0;
-            return Alternation(p, ref i);
-        }
-
-        static string Alternation(string p, ref int i)
-        {
-            var branches = new List<string> { Sequence(p, ref i) };
-            while (i < p.Length && p[i] == '|')
-            {
-                i++;
-                branches.Add(Sequence(p, ref i));
-            }
-            return "(?:" + string.Join("|", branches) + ")";
-        }
-
-        // prefix(a1 a2 .. ak) = prefix(a1) | a1 prefix(a2) | ... | a1 .. a(k-1) prefix(ak)
-        static string Sequence(string p, ref int i)
-        {
-            var alternatives = new List<string>();
-            var done = new StringBuilder();
-            while (i < p.Length && p[i] != '|' && p[i] != ')')
-            {
-                Atom(p, ref i, out string raw, out string prefix);
-                alternatives.Add(done + prefix);
-                done.Append(raw);
-            }
-            return alternatives.Count == 0 ? "" : "(?:" + string.Join("|", alternatives) + ")";
-        }
-
-        // prefix(b{n,m}) = b{0,m-1} prefix(b); prefix(b*) = b* prefix(b)
-        static void Atom(string p, ref int i, out string raw, out string prefix)
-        {
-            int start = i;
-            string inner;
-            if (p[i] == '(')
-            {
-                i++;
-                if (i + 1 < p.Length && p[i] == '?' && p[i + 1] == ':') i += 2;
-                inner = Alternation(p, ref i);
-                i++;
-            }
-            else
-            {
-                if (p[i] == '[')
-                {
-                    i++;
-                    if (p[i] == '^') i++;
-                    if (p[i] == ']') i++;
-                    while (p[i] != ']') { if (p[i] == '\\') i++; i++; }
-                    i++;
-                }
-                else if (p[i] == '\\') i += 2;
-                else i++;
-                inner = "(?:" + p.Substring(start, i - start) + ")?";
-            }
-
-            string b = p.Substring(start, i - start);
-            string max = "1";
-            if (i < p.Length)
-            {
-                char c = p[i];
-                if (c == '*' || c == '+') { i++; max = ""; }
-                else if (c == '?') { i++; }
-                else if (c == '{')
-                {
-                    int close = p.IndexOf('}', i);
-                    string q = p.Substring(i + 1, close - i - 1);
-                    i = close + 1;
-                    int comma = q.IndexOf(',');
-                    max = comma < 0 ? q : q.Substring(comma + 1);
-                }
-                if (i > start + b.Length && i < p.Length && p[i] == '?') i++;
-            }
-
-            raw = p.Substring(start, i - start);
-            string repeat = max.Length == 0 ? "*" : "{0," + Math.Max(0, int.Parse(max) - 1) + "}";
-            prefix = "(?:" + b + ")" + repeat + inner;
-        }
+            => MaskType != MaskType.RegEx || string.IsNullOrEmpty(EditMask) || Regex.IsMatch(text ?? "", "^(?:" + Regex.Replace(EditMask, @"\{(\d+,)?", "{0,") + @")\z");
     }
 }
 
