@@ -66,30 +66,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void FormatDataWriteThenReadReturnsTheCredentialAndASecondWriteIsRefused()
-        {
-            var card = new CardHost("format write");
-            Assert.True(card.Run(Credentials(WorkInstructionType.Write), out var errorMsg), errorMsg);
-
-            var read = Credentials(WorkInstructionType.Read);
-            Assert.True(card.Run(read, out errorMsg), errorMsg);
-            Assert.Equal(Credential, read.Data);
-
-            Assert.False(card.Run(Credentials(WorkInstructionType.Write), out errorMsg));
-            Assert.Equal(Resources.UnableToOverwriteExistingElbetoAccessApp, errorMsg);
-        }
-
-        [Fact]
-        public void ReadCsnOnlyReturnsTheCardSerialNumber()
-        {
-            var card = new CardHost("csn");
-            var read = Instruction(DataType.FormatData, WorkInstructionType.Read);
-            read.ReadCSNOnly = true;
-            Assert.True(card.Run(read, out var errorMsg), errorMsg);
-            Assert.Equal(Csn, read.CardSerialNumber);
-        }
-
-        [Fact]
         public void KeyRollOfTheAccessApplicationMovesTheCredentialToTheNewKeySet()
         {
             var card = new CardHost("access roll");

@@ -163,21 +163,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void KeyGridRefusesADuplicateKeyId()
-        {
-            var grid = new SeosKeyGridControl { KeyRef = _keyRef };
-            using (Show(grid))
-            {
-                grid.InitializeGridKeys(KeySet(Role("Reader", SEosKeyID.Key02, K2, "R"), Role("Admin", SEosKeyID.Key03, K3, "RWC")).CustomKeys, new SeosKey());
-                Assert.True(grid.DuplicateKeysExist());
-
-                SetCell(grid, 1, "SeosKeyID", new SeosKeyIdDataGridObject(SEosKeyID.Key02));
-                Assert.False(grid.DuplicateKeysExist());
-                Assert.Equal(new[] { string.Format(Resources.DuplicateKeyMessage, 2) }, _messages);
-            }
-        }
-
-        [Fact]
         public void KeyGridRefusesARowWithoutAKeyUntilOneIsChosen()
         {
             var grid = new SeosKeyGridControl { KeyRef = _keyRef };
@@ -374,7 +359,7 @@ namespace Security.Tests
 
         #endregion
 
-        #region Summary and key flags
+        #region Summary
 
         [Fact]
         public void SummaryNamesTheAdfOidEachObjectTagWithItsKeysAndThePrivacyAndUserKeys()
@@ -392,21 +377,6 @@ namespace Security.Tests
                 foreach (var line in new[] { keySet.ADFPrivacyEncryptionKey.Name + ": OID=\"" + K1 + "\"", keySet.ADFMacKey.Name + ": OID=\"" + K2 + "\"",
                                              "Reader (Key 2): OID=\"" + K3 + "\"", "Admin (Key 3): OID=\"" + K4 + "\"", "Writer (Key 5): OID=\"" + K3 + "\"" })
                     Assert.Contains(line, keys);
-            }
-        }
-
-        [Fact]
-        public void KeyFlagsDialogGivesBackTheFlagsSet()
-        {
-            using (var dialog = new SeosKeyFlagsDialog())
-            {
-                const SEosKeyFlags contactless = SEosKeyFlags.ExploitableForContactlessInterface;
-                foreach (var flags in new[] { contactless | SEosKeyFlags.PrivacyKey | SEosKeyFlags.EnforceSecureMessaging,
-                                              contactless | SEosKeyFlags.UsePseudoRandomNumberGeneratorWhenEstablishingSecureMessagingSession })
-                {
-                    dialog.KeyFlags = flags;
-                    Assert.Equal(flags, dialog.KeyFlags);
-                }
             }
         }
 

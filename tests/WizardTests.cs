@@ -193,7 +193,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void FormatDataWriteThenReadReturnsTheCredential()
+        public void FormatDataWriteThenReadReturnsTheCredentialAndASecondWriteIsRefused()
         {
             var host = new Host("wizard format");
             Action<SeosWorkInstructionWizard> formatPages(WorkInstructionType type) => w =>
@@ -225,6 +225,8 @@ namespace Security.Tests
             Assert.False(read.ReadCSNOnly);
             host.Run(read);
             Assert.Equal(new byte[] { 0x06, 0x06, 0xC0, 0x40 }, read.Data); // FC 12, CN 3456 in 26 bits
+            Assert.False(write.Execute(host.Info, out var errorMsg));
+            Assert.Equal(Resources.UnableToOverwriteExistingElbetoAccessApp, errorMsg);
         }
 
         [Fact]
