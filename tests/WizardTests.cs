@@ -193,7 +193,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void FormatDataWriteThenReadReturnsTheCredential()
+        public void FormatDataWriteThenReadReturnsTheCredentialAndASecondWriteIsRefused()
         {
             var host = new Host("wizard format");
             Action<SeosWorkInstructionWizard> formatPages(WorkInstructionType type) => w =>
@@ -225,6 +225,8 @@ namespace Security.Tests
             Assert.False(read.ReadCSNOnly);
             host.Run(read);
             Assert.Equal(new byte[] { 0x06, 0x06, 0xC0, 0x40 }, read.Data); // FC 12, CN 3456 in 26 bits
+            Assert.False(write.Execute(host.Info, out var errorMsg));
+            Assert.Equal(Resources.UnableToOverwriteExistingElbetoAccessApp, errorMsg);
         }
 
         [Fact]
@@ -271,7 +273,7 @@ namespace Security.Tests
             var write = host.Configure(w =>
             {
                 Basic(w, WorkInstructionType.Write, 1, AdfOid);
-                Find<CheckEdit>(w, "standardModeCheckEdit").Checked = true;
+                Assert.True(Find<CheckEdit>(w, "standardModeCheckEdit").Checked && !Find<CustomKeyComboBox>(w, "singleKeyComboBox").Enabled);
                 Find<ComboBoxEdit>(Find<GroupControl>(w, "gdfAuthKeysetGroup"), "ddlGdfAuthKeySets").SelectedItem = new SeosKey { Name = "Standard", KeyType = KeyType.KeySet };
                 Next(w, "privacyKeyConfigAppWizardPage");
                 PrivacyKeys(w, "seosPrivacyKeyConfigControl1", privacyEnc, privacyMac);
