@@ -334,12 +334,11 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
                 else
                 {
+                    // Key set references are equal by name, so this finds the listed Standard set of
+                    // either list. Index 0 is the fallback only when Standard is not listed. A
+                    // fallback still returns false, so callers can tell it apart from an exact match.
                     if (keySetComboBox.Properties.Items.Contains(StandardSeosAdfKeySet))
                         keySetComboBox.SelectedItem = StandardSeosAdfKeySet;
-                    else if (keySetComboBox.Properties.Items.Contains(StandardSeosGdfKeySet))
-                        keySetComboBox.SelectedItem = StandardSeosGdfKeySet;
-                    // Index 0 is the fallback only when Standard is not listed. A fallback still
-                    // returns false, so callers can tell it apart from an exact match.
                     else
                         keySetComboBox.SelectedIndex = 0;
                 }
