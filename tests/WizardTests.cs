@@ -266,6 +266,27 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void UpdateOnlyReusesTheEarlierWritesLayoutAndUpdatesItsDataObject()
+        {
+            var host = new Host("wizard update");
+            var first = BasicWrite(host, host.Oid("Customer key 1"), new byte[] { 1 });
+            var update = host.Configure(w =>
+            {
+                Basic(w, WorkInstructionType.Write, 1);
+                Find<CheckEdit>(w, "updateDataObjectOnlyCheckEdit").Checked = true;
+                Assert.True(Find<CheckEdit>(w, "selectAdfConfigFromPreviousCheckEdit").Checked);
+                Next(w, "customDataPluginWizardPage");
+                CustomData(w, "Employee update");
+                Finish(w);
+            });
+            var memMap = (SeosMemMap)update.MemoryMapConfig;
+            Assert.Equal((AdfOid, SeosCustomWriteMode.UpdateOnly, true), (memMap.AdfOid, memMap.CustomWriteMode, memMap.PrevWorkInstructionConfiguration));
+            update.CustomInfo.CurrentValue = new byte[] { 2 };
+            host.Run(update);
+            Assert.Equal("02", DispatcherFactory.CardInField("wizard update").Adfs[AdfOid].DataObjects["D0"]);
+        }
+
+        [Fact]
         public void CustomWriteInStandardModeGoesThroughThePrivacyKeyUserRoleAndAdfPages()
         {
             var host = new Host("wizard standard");

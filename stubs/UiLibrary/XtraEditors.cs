@@ -191,7 +191,8 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A check box. EditValueChanging may cancel a change; in radio style a click only checks, and
-    /// checking unchecks the radio-style siblings with the same RadioGroupIndex.
+    /// checking unchecks the radio-style siblings with the same RadioGroupIndex before CheckedChanged
+    /// is raised, so the editor chosen has the last word.
     /// </summary>
     public class CheckEdit : CheckBox
     {
@@ -225,7 +226,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
 
-            base.OnCheckedChanged(e);
             if (now && Properties.CheckStyle == CheckStyles.Radio && Properties.RadioGroupIndex >= 0 && Parent != null)
             {
                 foreach (Control c in Parent.Controls)
@@ -237,6 +237,7 @@ namespace DevExpress.XtraEditors
                     }
                 }
             }
+            base.OnCheckedChanged(e);
         }
     }
 
