@@ -71,9 +71,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         private DataColumn dataColumn7;
         private SimpleButton editUserRoleButton;
         /// <summary>
-        /// Next ID for a new tree row; it goes up by one after every row added.
+        /// Next ID for a new tree row; it goes up by one after every row added. It starts past the
+        /// root row's ID.
         /// </summary>
-        private long _dataRowCounter = 1;
+        private long _dataRowCounter = ROOT_ADF_ID + 1;
         private string _adfOID = string.Empty;
         private SeosCustomWriteMode _customWriteMode = SeosCustomWriteMode.Standard;
 
@@ -132,7 +133,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             get 
             {
                 // A new set is built on each call. The MAC and privacy keys come from the stored
-                // set, and the custom keys come from the list box in list order, keyed by KeyID.
+                // set, and the custom keys come from the list box in list order, keyed by KeyID;
+                // of two roles kept under one KeyID, the later in the list holds it.
                 // The SeosKey objects in it are the ones shown in the list.
                 SeOsKeySet seosKeySet = new SeOsKeySet()
                 {
@@ -142,7 +144,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                 foreach (SeosKey seosKey in availableKeysListBox.Items)
                 {
-                    seosKeySet.CustomKeys.Add(seosKey.KeyID, seosKey);
+                    seosKeySet.CustomKeys[seosKey.KeyID] = seosKey;
                 }
 
                 return seosKeySet;

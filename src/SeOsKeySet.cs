@@ -156,7 +156,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
                 if (reader.Name == "CustomKeys")
                 {
-                    reader.Read();
+                    // An empty element (<CustomKeys />) has no end tag, so the reader stays on it.
+                    if (!reader.IsEmptyElement)
+                        reader.Read();
                     // Loop only ends if SeosKey.ReadXml advances the reader; duplicate KeyIDs keep
                     // the last one read.
                     while (reader.Name == "SeosKey")
@@ -172,7 +174,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             CustomKeys[customKey.KeyID] = customKey;
                         }
                     }
-                    // Steps past the CustomKeys end tag.
+                    // Steps past the CustomKeys end tag, or the empty element.
                     reader.Read();
                 }
                 // The roll-privacy section is only looked for when the attribute read above was

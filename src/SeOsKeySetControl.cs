@@ -398,7 +398,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                 foreach (ComboBoxEdit cb in keySetComboBoxes)
                 {
-                    if (!cb.Properties.Items.Contains(keySet))
+                    if (!cb.Properties.Items.Contains(seosKeyset))
                         cb.Properties.Items.Add(seosKeyset);
                 }
 

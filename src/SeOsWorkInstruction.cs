@@ -159,8 +159,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                         programmer.SecureChannelMasterKey = SecureChannelKey;
                                         programmer.StartSecureSession();
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        Logging.Instance.LogException(this, TraceEventType.Error, ex);
+                                        errorMsg = Properties.Resources.SecureChannelError;
                                         Logging.Instance.LogEvent(this, TraceEventType.Error,
                                                                   Properties.Resources.SecureChannelError);
                                         // A secure channel failure returns at once instead of
@@ -405,11 +407,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         errorMsg = Properties.Resources.ErrorDeletingADF;
                         Logging.Instance.LogException(this, TraceEventType.Error, spex);
                     }
+                    // For every other status the helper does not flag, the exception text is what
+                    // goes back to the caller.
+                    errorMsg = spex.Message;
                 }
-                
-                // For every other programmer status the exception text is what goes back to the
-                // caller.
-                errorMsg = spex.Message;
                 
                 return false;
             }
@@ -688,11 +689,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                     // Seos PICC APDU response error.
                     Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                    // For a status the helper does not flag, the exception text replaces the message
+                    // chosen just above; a flagged one keeps the helper's message.
+                    errorMsg = spex.Message;
                 }
-
-                // For every programmer error the exception text replaces the message chosen just
-                // above.
-                errorMsg = spex.Message;
 
                 return false;
             }
@@ -882,11 +882,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                 errorMsg = "An error writing the custom Seos application.  See log file for details.";
                                 // Seos PICC APDU response or SEos Reader Crypto library error.
                                 Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                                // For a status from the create that the helper does not flag, the
+                                // exception text replaces the message chosen just above.
+                                errorMsg = spex.Message;
                             }
-
-                            // For every programmer error from the create, the exception text
-                            // replaces the message chosen just above.
-                            errorMsg = spex.Message;
 
                             return false;
                         }
@@ -946,9 +945,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                         // Seos PICC APDU response or SEos Reader Crypto library error.
                         Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                        errorMsg = spex.Message;
                     }
-
-                    errorMsg = spex.Message;
 
                     return false;
                 }
@@ -1109,10 +1107,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                      errorMsg = Properties.Resources.ErrorCreatingSoApplication;
                      // Seos PICC APDU response or SEos Reader Crypto library error.
                      Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                     errorMsg = spex.Message;
                  }
 
                  Logging.Instance.LogEvent(this, TraceEventType.Information, $"Error: changing the ELBETO Role in the GDF using key set: \"{changeKeySet.Name}\".");
-                 errorMsg = spex.Message;
 
                 return GdfSecurityLevel.IntegratorChange;
             }
@@ -1229,10 +1227,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         errorMsg = Properties.Resources.ErrorCreatingSoApplication;
                         // Seos PICC APDU response or SEos Reader Crypto library error.
                         Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                        errorMsg = spex.Message;
                     }
 
                     Logging.Instance.LogEvent(this, TraceEventType.Error, "Error: changing GDF Integrator 0 Authentication and Privacy Keys.");
-                    errorMsg = spex.Message;
                     return false;
                 }
                 catch (Exception ex)
@@ -1439,10 +1437,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                     errorMsg = Properties.Resources.ErrorCreatingSoApplication;
                     // Seos PICC APDU response or SEos Reader Crypto library error.
                     Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                    errorMsg = spex.Message;
                 }
 
                 Logging.Instance.LogEvent(this, TraceEventType.Error, "Error: modifying the GDF Integrator Change Keys.");
-                errorMsg = spex.Message;
                 return false;
             }
             catch (Exception ex)
@@ -1527,9 +1525,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                 errorMsg = Properties.Resources.ErrorCreatingSoApplication;
                                 // Seos PICC APDU response or SEos Reader Crypto library error.
                                 Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                                errorMsg = spex.Message;
                             }
 
-                            errorMsg = spex.Message;
                             return false;
                         }
                         catch (Exception ex)
@@ -1624,9 +1622,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                         // Seos PICC APDU response or SEos Reader Crypto library error.
                         Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                        errorMsg = spex.Message;
                     }
-
-                    errorMsg = spex.Message;
 
                     return false;
                 }
@@ -1698,6 +1695,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                     // Tracks the new OID written for each key number. Once the auth change key
                     // itself has been rolled, later authentications must use its new value.
                     var replacedKeys = new SortedList<SEosKeyID, string>();
+                    var privacyKeysRolled = false;
 
                     // ADF Privacy/Mac keys and ADF Change key
                     if (SeosKeySet.CustomRollPrivacyKeys)
@@ -1733,6 +1731,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                                                       KeyId = SeosKeySet.ADFPrivacyEncryptionChangeKey.KeyID,
                                                                       Flags = SeosKeySet.ADFPrivacyEncryptionChangeKey.KeyFlags,
                                                                   });
+                                privacyKeysRolled = true;
                             }
                             catch (Exception ex)
                             {
@@ -1755,7 +1754,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             // After a privacy roll the ADF only accepts the new privacy OIDs, so
                             // authentication switches to them. The slot number still comes from
                             // the current privacy key.
-                            if (SeosKeySet.CustomRollPrivacyKeys)
+                            if (privacyKeysRolled)
                             {
                                 programmer.Authenticate(SeosMemMap.AdfOid,
                                                         SeosKeySet.ADFPrivacyEncryptionChangeKey.OID,
@@ -1922,9 +1921,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             errorMsg = Properties.Resources.ErrorCreatingSoApplication;
                             // Seos PICC APDU response or SEos Reader Crypto library error.
                             Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                            errorMsg = spex.Message;
                         }
 
-                        errorMsg = spex.Message;
                         return false;
                     }
                     catch (Exception ex)
@@ -1956,9 +1955,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                     // Seos PICC APDU response or SEos Reader Crypto library error.
                     Logging.Instance.LogException(this, TraceEventType.Error, spex);
+                    errorMsg = spex.Message;
                 }
-
-                errorMsg = spex.Message;
 
                 return false;
             }
@@ -2038,10 +2036,6 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
                     // Seos PICC APDU response error.
                     Logging.Instance.LogException(this, TraceEventType.Error, spex);
-                }
-                else
-                {
-                    errorMsg = spex.Message;
                 }
 
                 return false;

@@ -240,7 +240,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
 				// Every label update happens inside the ADF object loop. With no objects the
 				// labels keep their earlier text and the key section of the returned text is
-				// empty.
+				// empty. Each pass writes the text anew, so the last pass shows every tag once.
+				detailsText.Clear();
+				privacyText.Clear();
+				detailedPrivacyText.Clear();
 				adfOidSummaryLabel.Text = SeosAdfConfigControl.GenerateAdfOidDescription(_memMap.AdfOid, _memMap.ShowAdfAsAscii);
 
 				foreach (KeyValuePair<string, List<SEosKeyID>> kvp in objectTagList)

@@ -285,9 +285,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             if (e.Button.ButtonType == NavigatorButtonType.Remove)
             {
                 // Handled stops the navigator's own remove and append, so rows are only added
-                // through EditUserKeyRoleDialog.
+                // through EditUserKeyRoleDialog. In change mode the auth change row stays.
                 e.Handled = true;
-                gridView1.DeleteRow(gridView1.FocusedRowHandle);
+                if (!this.KeyChangeMode || gridView1.GetDataSourceRowIndex(gridView1.FocusedRowHandle) != ADF_AUTH_CHANGE_KEY_ROW_INDEX)
+                    gridView1.DeleteRow(gridView1.FocusedRowHandle);
                 gridView1.RefreshData();
             }
             else if (e.Button.ButtonType == NavigatorButtonType.Append)
@@ -369,9 +370,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         {
             Key customKey = (Key) ((sender as ComboBoxEdit).SelectedItem);
 
-            if (customKey == NewKey)
+            // A new key needs the key reference to hold it, so without one nothing is created.
+            if (customKey == NewKey && KeyRef != null)
             {
-                // Unlike InitializeGridKeys, this path uses KeyRef without a null check.
                 using (KeyCreateForm kcf = new KeyCreateForm(new EncoderInfo(KeyRef.EncoderName), this._custom16ByteKeys.Values, 16, 0))
                 {
                     kcf.ShowSeosADFOidCheckBox = false;

@@ -284,8 +284,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             }
             else
             {
-                if (_seosKeySet.CustomKeys.ContainsKey((SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex) ||
-                        _seosKeySet.ADFPrivacyEncryptionKey.KeyID == (SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex)
+                if (_seosKeySet != null && (_seosKeySet.CustomKeys.ContainsKey((SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex) ||
+                        _seosKeySet.ADFPrivacyEncryptionKey?.KeyID == (SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex))
                 {
                     XtraMessageBox.Show(string.Format(Properties.Resources.KeyId_0_InUse, seosKeyIdComboBox.SelectedIndex), Properties.Resources.Warning);
                     return false;

@@ -31,6 +31,9 @@ namespace Security.Tests
             var copy = new SeOsKeySet();
             copy.ReadXmlString(keySet.WriteXmlString());
             Assert.Equal(("21", "22"), (copy.ADFPrivacyEncryptionChangeKey.OID, copy.ADFMacChangeKey.OID)); // with no custom keys
+            copy = new SeOsKeySet();
+            copy.ReadXmlString(keySet.WriteXmlString().Replace("></CustomKeys>", " />")); // as an empty element
+            Assert.Equal(("21", "22"), (copy.ADFPrivacyEncryptionChangeKey.OID, copy.ADFMacChangeKey.OID));
 
             keySet.AddCustomKey(new SeosKey { Name = "Reader", OID = "11", KeyID = SEosKeyID.Key02, IsReadKey = true, KeyFlags = SEosKeyFlags.ReadKey });
             keySet.AddCustomKey(new SeosKey { Name = "Writer", OID = "12", KeyID = SEosKeyID.Key03, IsWriteKey = true, IsUpdateKey = true, IsPrimaryKey = true });

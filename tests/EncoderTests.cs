@@ -147,9 +147,16 @@ namespace Security.Tests
             write.CustomInfo.CurrentValue = new byte[] { 0xCA, 0xFE };
             Assert.True(card.Run(write, out var errorMsg), errorMsg);
 
+            // A privacy roll asked for without a new MAC key is skipped; the user key still rolls.
+            var midKey = card.Oid("Customer key 2");
+            var userOnly = Custom(card, WorkInstructionType.KeyRolling, midKey);
+            ((SeOsKeySet)userOnly.KeySet).ADFAuthChangeKey = new SeosKey { KeyID = SEosKeyID.Key01, OID = oldKey };
+            ((SeOsKeySet)userOnly.KeySet).CustomRollPrivacyKeys = true;
+            Assert.True(card.Run(userOnly, out errorMsg), errorMsg);
+
             var roll = Custom(card, WorkInstructionType.KeyRolling, newKey);
             var keySet = (SeOsKeySet)roll.KeySet;
-            keySet.ADFAuthChangeKey = new SeosKey { KeyID = SEosKeyID.Key01, OID = oldKey };
+            keySet.ADFAuthChangeKey = new SeosKey { KeyID = SEosKeyID.Key01, OID = midKey };
             keySet.CustomRollPrivacyKeys = true;
             keySet.ADFPrivacyEncryptionChangeKey = new SeosKey { KeyID = SEosKeyID.Key00, OID = newPrivacy };
             keySet.ADFMacChangeKey = new SeosKey { KeyID = SEosKeyID.Key00, OID = card.Oid("Customer key 2") };
@@ -197,6 +204,12 @@ namespace Security.Tests
             Assert.False(card.Run(Credentials(WorkInstructionType.Read), out errorMsg));
             Assert.Equal(Resources.ErrorSeosAdfKeyNotFound, errorMsg);
             Assert.Equal(resets + 2, ArtemisSam.ResetCount);
+
+            // A secure session the SAM refuses is reported, not retried.
+            var noChannel = Credentials(WorkInstructionType.Read);
+            noChannel.SecureChannelKey = null;
+            Assert.False(card.Run(noChannel, out errorMsg));
+            Assert.Equal(Resources.SecureChannelError, errorMsg);
         }
     }
 }

@@ -130,6 +130,19 @@ namespace Security.Tests
                 Assert.False(control.VerifyConfiguration());
                 Assert.Equal(new[] { Resources.DeleteUserRoleWarningMessage, string.Format(Resources.ObjectTag_0_ContainsNoKeyRoles, "D1") }, _messages);
             }
+
+            // A tag added before any map is loaded goes under the ADF root, so it is checked too.
+            var fresh = new SeosAdfConfigControl { KeyRef = _keyRef, KeySet = ThreeRoles() };
+            EventHandler accept = (sender, e) => ((MaskedTextEntryDialog)sender).OkButton.PerformClick();
+            using (Show(fresh))
+            {
+                XtraForm.FormShown += accept;
+                try { Find<SimpleButton>(fresh, "addObjectTagButton").PerformClick(); }
+                finally { XtraForm.FormShown -= accept; }
+                _messages.Clear();
+                Assert.False(fresh.VerifyConfiguration());
+                Assert.Equal(new[] { string.Format(Resources.ObjectTag_0_ContainsNoKeyRoles, "C0") }, _messages);
+            }
         }
 
         #endregion
@@ -155,6 +168,9 @@ namespace Security.Tests
                 var auth = new SeosKey { Name = "Auth change", OID = K1, KeyID = SEosKeyID.Key01, KeyFlags = SEosKeyFlags.EnforceSecureMessaging };
 
                 grid.InitializeGridKeys(keys, auth);
+                // Remove on the auth change row leaves it in place.
+                View(grid).FocusedRowHandle = 0;
+                Find<GridControl>(grid, "seosKeysGridControl").EmbeddedNavigator.Buttons.Remove.PerformClick();
                 var updated = grid.GetUpdatedKeys(out SeosKey authChange);
 
                 Assert.Equal(expected, updated.Values.Select(k => k.WriteXmlString()));
@@ -176,6 +192,17 @@ namespace Security.Tests
 
                 SetCell(grid, 1, "CustomKey", _keyRef.CustomerKeys.First(k => k.OID == K4));
                 Assert.True(grid.ValidateMinumumRequiredKeysDefined());
+            }
+
+            // Without a key reference, choosing to create a new key makes none.
+            var bare = new SeosKeyGridControl();
+            using (Show(bare))
+            {
+                bare.InitializeGridKeys(KeySet(Role("Reader", SEosKeyID.Key02, "", "R")).CustomKeys, new SeosKey());
+                View(bare).FocusedColumn = View(bare).Columns.Single(c => c.FieldName == "CustomKey");
+                View(bare).ShowEditor();
+                Find<GridControl>(bare, "seosKeysGridControl").Controls.OfType<DataGridView>().Single().Controls.OfType<ComboBoxEdit>().Single().SelectedItem = SeosKeyGridControl.NewKey;
+                Assert.False(bare.ValidateMinumumRequiredKeysDefined());
             }
         }
 
@@ -360,6 +387,14 @@ namespace Security.Tests
                 Assert.Equal(new[] { string.Format(Resources.KeyId_0_InUse, "Key 3") }, _messages);
                 Assert.Equal(SEosKeyID.Key02, control.SeosKeySet.CustomKeys.Values.Single(k => k.Name == "Admin").KeyID);
             }
+
+            // With no key set every slot is free.
+            var bare = RoleEditor(null, new SeosMemMap());
+            using (Show(bare))
+            {
+                Find<ComboBoxEdit>(bare, "seosKeyIdComboBox").SelectedIndex = 5;
+                Assert.True(bare.ValidateConfiguration());
+            }
         }
 
         #endregion
@@ -372,7 +407,10 @@ namespace Security.Tests
             var keySet = ThreeRoles();
             using (var control = new SeosCustomSummaryControl())
             {
-                control.Initialize(_keyRef, keySet, Map(Get, Put));
+                // Two ADF objects: each tag and key is still named once.
+                var map = Map(Get, Put);
+                map.SeosAdfObjectList.Add(new SeosAdfObject());
+                control.Initialize(_keyRef, keySet, map);
 
                 Assert.Equal("A000000440000101", Find<LabelControl>(control, "adfOidSummaryLabel").Text);
                 string tags = Find<LabelControl>(control, "objectTagSummaryLabel").Text;
@@ -381,7 +419,7 @@ namespace Security.Tests
                 string keys = Find<LabelControl>(control, "adfKeySummaryLabel").Text;
                 foreach (var line in new[] { keySet.ADFPrivacyEncryptionKey.Name + ": OID=\"" + K1 + "\"", keySet.ADFMacKey.Name + ": OID=\"" + K2 + "\"",
                                              "Reader (Key 2): OID=\"" + K3 + "\"", "Admin (Key 3): OID=\"" + K4 + "\"", "Writer (Key 5): OID=\"" + K3 + "\"" })
-                    Assert.Contains(line, keys);
+                    Assert.Single(keys.Split('\n'), l => l.Trim() == line);
             }
         }
 
