@@ -22,10 +22,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         /// </summary>
         private SeosKey NoKeySelected = new SeosKey() { Name = Properties.Resources.EncryptionNone };
         /// <summary>
-        /// Fallback for the ADF auth and change key sets when nothing is selected. The OID equals
-        /// SEOS_SO_ADF_WRITE_KEY.
+        /// Fallback for the ADF auth and change key sets when nothing is selected.
         /// </summary>
-        private SeosKey StandardSeosAdfKeySet = new SeosKey() { KeyType = KeyType.KeySet, Name = "Standard", OID = "2B0601040181E43801010201180101020204" };
+        private SeosKey StandardSeosAdfKeySet = new SeosKey() { KeyType = KeyType.KeySet, Name = "Standard", OID = SEOS_SO_ADF_WRITE_KEY };
         /// <summary>
         /// Fallback for the GDF key sets when nothing is selected. It has no OID.
         /// </summary>
@@ -133,11 +132,11 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         _keySet.CustomEncryptionKey = ddlEncryptionKey.SelectedItem as SeosKey;
                 }
 
-                SeosKey admChangeKeySet;
+                SeosKey adfAuthChangeKey;
                 // The grid returns the custom keys and, through the out parameter, the ADF auth
                 // change key.
-                _keySet.CustomKeys = seosKeyGridControl1.GetUpdatedKeys(out admChangeKeySet);
-                _keySet.ADFAuthChangeKey = admChangeKeySet;
+                _keySet.CustomKeys = seosKeyGridControl1.GetUpdatedKeys(out adfAuthChangeKey);
+                _keySet.ADFAuthChangeKey = adfAuthChangeKey;
 
                 return _keySet;
             }
@@ -218,7 +217,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             if ((InstructionType == WorkInstructionType.Write || InstructionType == WorkInstructionType.BlankAndWrite) &&
                 DataType == DataType.Custom)
             {
-                if (!seosKeyGridControl1.DuplicateKeysExist())
+                if (!seosKeyGridControl1.NoDuplicateKeysExist())
                     return false;
 
                 if (!seosKeyGridControl1.ValidateMinumumRequiredKeysDefined())
@@ -360,8 +359,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         {
             for (int i = 0; i < keyComboBox.Properties.Items.Count; ++i)
             {
-                var k = keyComboBox.Properties.Items[i] as Key;
-                if (k.KeyLabel == key.KeyLabel && k.OID == key.OID)
+                var listedKey = keyComboBox.Properties.Items[i] as Key;
+                if (listedKey.KeyLabel == key.KeyLabel && listedKey.OID == key.OID)
                     return i;
             }
             // Returns 0 when no item matches, which is the same result as a match at index 0.
@@ -377,10 +376,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         /// <returns></returns>
         private bool ComboBoxContainsKey(ComboBoxEdit keyComboBox, Key key)
         {
-            foreach (Key k2 in keyComboBox.Properties.Items)
+            foreach (Key listedKey in keyComboBox.Properties.Items)
             {
                 // An item matches only when both KeyLabel and OID are equal.
-                if (k2.KeyLabel == key.KeyLabel && k2.OID == key.OID)
+                if (listedKey.KeyLabel == key.KeyLabel && listedKey.OID == key.OID)
                     return true;
             }
             return false;
@@ -388,13 +387,13 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
         internal static SeosKey CreateNewKeySet(string encoderName, EncoderKeyReference keyRef, string keySetType, ComboBoxEdit[] keySetComboBoxes, bool groupKeysMode)
         {
-            string keySet = KeySetForm.CreateNewKeySet(encoderName, keyRef, keySetType, groupKeysMode, false);
+            string keySetName = KeySetForm.CreateNewKeySet(encoderName, keyRef, keySetType, groupKeysMode, false);
             // A null result from the key set form adds nothing and returns null.
-            if (keySet != null)
+            if (keySetName != null)
             {
                 // The same SeosKey instance is added to every combo passed in, so the auth and
                 // change lists share it.
-                var seosKeyset = new SeosKey { Name = keySet, KeyType = KeyType.KeySet };
+                var seosKeyset = new SeosKey { Name = keySetName, KeyType = KeyType.KeySet };
 
                 foreach (ComboBoxEdit cb in keySetComboBoxes)
                 {

@@ -57,7 +57,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             // The bound is inclusive, so the combo offers 16 IDs, 0 through 15.
             for (int i = 0; i <= MAX_SEOS_ADF_KEYS; i++)
             {
-                keyIdRepositoryItemComboBox.Items.Add(new SeosKeyIdDataGridObject((SEosKeyID) (byte)i));
+                keyIdRepositoryItemComboBox.Items.Add(new SeosKeyIdDataGridObject((SEosKeyID)i));
             }
         }
 
@@ -157,7 +157,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             return this.CustomKeys;
         }
 
-        private void AddKeyToGrid(string keyDescription, SeosKey authKey)
+        private void AddKeyToGrid(string keyDescription, SeosKey key)
         {
             // A row whose OID is not in _custom16ByteKeys shows NoKeySelected. The cache must
             // therefore be loaded before rows are added.
@@ -165,12 +165,12 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                     new object[] 
                     {
                         keyDescription, 
-                        this._custom16ByteKeys.ContainsKey(authKey.OID) ? _custom16ByteKeys[authKey.OID] : NoKeySelected,
-                        new SeosKeyFlagsDataGridObject {KeyFlags = authKey.KeyFlags},
-                        new SeosKeyIdDataGridObject(authKey.KeyID),
-                        authKey.IsUpdateKey,
-                        authKey.IsReadKey,
-                        authKey.IsWriteKey
+                        this._custom16ByteKeys.ContainsKey(key.OID) ? _custom16ByteKeys[key.OID] : NoKeySelected,
+                        new SeosKeyFlagsDataGridObject {KeyFlags = key.KeyFlags},
+                        new SeosKeyIdDataGridObject(key.KeyID),
+                        key.IsUpdateKey,
+                        key.IsReadKey,
+                        key.IsWriteKey
                     }
             );
         }
@@ -198,7 +198,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             {
                 SEosKeyID keyId = ((SeosKeyIdDataGridObject)row[colSeosKeyID.FieldName]).KeyID;
                 // SortedList.Add throws on a repeated key ID. GetUpdatedKeys catches that and
-                // returns the list built so far, so DuplicateKeysExist should pass first.
+                // returns the list built so far, so NoDuplicateKeysExist should pass first.
                 keyList.Add(
                         keyId, 
                         new SeosKey
@@ -239,7 +239,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             return true;
         }
 
-        internal bool DuplicateKeysExist()
+        internal bool NoDuplicateKeysExist()
         {
             for (int i = 0; i < dtAppKeys.Rows.Count; i++)
             {
@@ -307,7 +307,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         euk.Initialize(KeyRef,
                                        new SeosKey
                                        {
-                                           KeyID = (SEosKeyID)(byte)seosKeyId,
+                                           KeyID = (SEosKeyID)seosKeyId,
                                            IsReadKey = true,
                                            Name = Resources.NewUserRole,
                                            KeyFlags = (SEosKeyFlags.ADF_SECURE_MESSAGING | SEosKeyFlags.ADF_COMMAND_FROMAPP)
