@@ -178,7 +178,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                 IsReadKey = true,
                                 IsWriteKey = true,
                                 IsUpdateKey = true,
-                                KeyFlags = (SEosKeyFlags)(SEosKeyFlags.AUTHENTICATE | SEosKeyFlags.WRITE | SEosKeyFlags.DIVERSIFY)
+                                KeyFlags = SEosKeyFlags.AUTHENTICATE | SEosKeyFlags.WRITE | SEosKeyFlags.DIVERSIFY
                             });
                     }
                 }
@@ -205,14 +205,14 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 SeOsKeySet seosKeySet = KeySet;
                 SeosAdfObject seosAdfObject = new SeosAdfObject();
 
-                // The only top-level node is the ADF root row, whose ParentID is 0. So, whatever
-                // the names say, this loop visits the root, the loop below visits each object tag
-                // node, and the innermost loop visits the user role nodes under that tag.
-                foreach (TreeListNode objTagNode in adfConfigTreeList.Nodes)
+                // The only top-level node is the ADF root row, whose ParentID is 0. So this loop
+                // visits the root, the loop below visits each object tag node, and the innermost
+                // loop visits the user role nodes under that tag.
+                foreach (TreeListNode adfRootNode in adfConfigTreeList.Nodes)
                 {
-                    foreach (TreeListNode userRoleNode in objTagNode.Nodes)
+                    foreach (TreeListNode objectTagNode in adfRootNode.Nodes)
                     {
-                        object entryDataRecord = adfConfigTreeList.GetDataRecordByNode(userRoleNode);
+                        object entryDataRecord = adfConfigTreeList.GetDataRecordByNode(objectTagNode);
 
                         if (entryDataRecord != null && entryDataRecord is DataRowView)
                         {
@@ -221,7 +221,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             SeosAdfEntry seosAdfGetDataEntry = new SeosAdfEntry();
                             SeosAdfEntry seosAdfPutDataEntry = new SeosAdfEntry();
 
-                            foreach (TreeListNode keyIDNode in userRoleNode.Nodes)
+                            foreach (TreeListNode keyIDNode in objectTagNode.Nodes)
                             {
                                 SEosKeyID? seosKeyId = GetNodeKeyID(keyIDNode);
 
@@ -256,7 +256,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                         // update keys of that tag. Example: tag D0 holds role 2
                                         // with update rights and role 5 with read only; this gives
                                         // entries DF72 and DF75, each with qualifiers [2].
-                                        foreach (TreeListNode subKeyIDNode in userRoleNode.Nodes)
+                                        foreach (TreeListNode subKeyIDNode in objectTagNode.Nodes)
                                         {
                                             SEosKeyID? subSeosKeyId = GetNodeKeyID(subKeyIDNode);
 
@@ -286,8 +286,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                                                         ObjectTag = strSubTag
                                                     };
 
-                                                    // Add every update key of this user role node to the access list
-                                                    foreach (TreeListNode internalKeyIDNode in userRoleNode.Nodes)
+                                                    // Add every update key of this object tag node to the access list
+                                                    foreach (TreeListNode internalKeyIDNode in objectTagNode.Nodes)
                                                     {
                                                         SEosKeyID? seosInternalKeyID = GetNodeKeyID(internalKeyIDNode);
 
@@ -681,7 +681,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 {
                     // KeyID is stored as long in the table and is narrowed to a byte before it
                     // becomes the key ID.
-                    return (SEosKeyID)(byte)(long)keyIdValue;
+                    return (SEosKeyID)(long)keyIdValue;
                 }
             }
 
@@ -694,16 +694,16 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         /// <returns>Returns true when configuration is valid, false otherwise.</returns>
         public bool VerifyConfiguration()
         {
-            foreach (TreeListNode objTagNode in adfConfigTreeList.Nodes)
+            foreach (TreeListNode adfRootNode in adfConfigTreeList.Nodes)
             {
-                foreach (TreeListNode userRoleNode in objTagNode.Nodes)
+                foreach (TreeListNode objectTagNode in adfRootNode.Nodes)
                 {
                     // Each object tag node must hold at least one user role. The check stops at
                     // the first empty tag and names it.
-                    if (userRoleNode.Nodes.Count == 0)
+                    if (objectTagNode.Nodes.Count == 0)
                     {
                         object objectTag = string.Empty;
-                        object entryDataRecord = adfConfigTreeList.GetDataRecordByNode(userRoleNode);
+                        object entryDataRecord = adfConfigTreeList.GetDataRecordByNode(objectTagNode);
                         
                         if (entryDataRecord != null && entryDataRecord is DataRowView)
                         {
@@ -726,7 +726,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         {
             SeosKey modifiedKey = null;
             // The dialog edits a clone, so cancelling leaves the listed key untouched.
-            if (EditUserKeyRole((availableKeysListBox.SelectedItem as SeosKey).Clone() as SeosKey, out modifiedKey, false))
+            if (EditUserKeyRole((availableKeysListBox.SelectedItem as SeosKey).Clone(), out modifiedKey, false))
             {
                 int index = availableKeysListBox.SelectedIndex;
                 // Removing and inserting again at the same index makes the list show the new text
@@ -738,7 +738,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 availableKeysListBox.SelectedIndex = index;
 
                 // Find all associated user key references and update their names with the modified key description.
-                foreach (DataRow dataRow in dtAdfEntry.Select("" + colKeyID.FieldName + " = " + (long)modifiedKey.KeyID))
+                foreach (DataRow dataRow in dtAdfEntry.Select(colKeyID.FieldName + " = " + (long)modifiedKey.KeyID))
                 {
                     // The list already holds modifiedKey, so its new name and rights show.
                     dataRow[colName.FieldName] = GenerateSeosKeyDescription(KeySet, modifiedKey.KeyID);
@@ -921,11 +921,11 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         // Create a new user restricted access entry.
                         DataRow dataRow = (record as DataRowView).Row;
                         long objEntryId = (long)dataRow[colID.FieldName];
-                        object dataColValue = dataRow[colKeyID.FieldName];
+                        object keyIdValue = dataRow[colKeyID.FieldName];
                         // Only rows without a KeyID (object tags) take a drop; a drop on a role
                         // row does nothing. The new row copies the tag into Value and uses the tag
                         // row's ID as ParentID.
-                        if (dataColValue == null || dataColValue == DBNull.Value)
+                        if (keyIdValue == null || keyIdValue == DBNull.Value)
                         {
                             dtAdfEntry.Rows.Add(new object[] { _dataRowCounter++, GenerateSeosKeyDescription(KeySet, seosKey.KeyID), dataRow[colValue.FieldName], objEntryId, seosKey.KeyID, AdfEntryTableId.UserRole, Resources.Remove });
                             adfConfigTreeList.ExpandAll();
@@ -993,7 +993,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             SEosKeyID seosKeyId;
             // This searches 0 to 14 for the first ID not used by the privacy encryption key or a
             // listed role. When all are taken, the loop ends at 15, which is not checked.
-            for (seosKeyId = (SEosKeyID)0; seosKeyId < (SEosKeyID)15; seosKeyId++)
+            for (seosKeyId = SEosKeyID.Key00; seosKeyId < SEosKeyID.Key0F; seosKeyId++)
             {
                 bool bFound = false;
 
@@ -1028,7 +1028,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                     KeyID = seosKeyId,
                     IsReadKey = true,
                     Name = Resources.NewUserRole,
-                    KeyFlags = (SEosKeyFlags)(SEosKeyFlags.DIVERSIFY | SEosKeyFlags.AUTHENTICATE)
+                    KeyFlags = SEosKeyFlags.DIVERSIFY | SEosKeyFlags.AUTHENTICATE
                 };
 
             // Open the dialog for editing the new key.
@@ -1062,10 +1062,10 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                         // Walking backwards keeps RemoveAt from shifting rows not yet visited.
                         // Only role rows hold a long KeyID; the others hold DBNull. Tags left
                         // without roles then fail VerifyConfiguration.
-                        object dataColValue = dtAdfEntry.Rows[index][colKeyID.FieldName];
-                        if (dataColValue != null && dataColValue is long)
+                        object keyIdValue = dtAdfEntry.Rows[index][colKeyID.FieldName];
+                        if (keyIdValue != null && keyIdValue is long)
                         {
-                            if ((byte)((long)dataColValue) == (int)removeKey.KeyID)
+                            if ((byte)((long)keyIdValue) == (int)removeKey.KeyID)
                             {
                                 dtAdfEntry.Rows.RemoveAt(index);
                             }
