@@ -109,7 +109,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.privacyKeysGroupControl);
             this.Name = "SeosPrivacyKeyConfigControl";
-            this.Load += new System.EventHandler(this.SoesCustomAppConfigControl_Load);
+            this.Load += new System.EventHandler(this.SeosPrivacyKeyConfigControl_Load);
             ((System.ComponentModel.ISupportInitialize)(this.privacyKeyIdComboBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.privacyKeysGroupControl)).EndInit();
             this.privacyKeysGroupControl.ResumeLayout(false);

@@ -61,12 +61,12 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 {
                     KeySet.ADFPrivacyEncryptionChangeKey.OID = encryptionKeyComboBox.SelectedKeyOID;
                     KeySet.ADFPrivacyEncryptionChangeKey.KeyID =
-                        (SEosKeyID)(byte)privacyKeyIdComboBox.SelectedIndex;
+                        (SEosKeyID)privacyKeyIdComboBox.SelectedIndex;
                     // Both keys get the same slot and the same flags.
                     KeySet.ADFPrivacyEncryptionChangeKey.KeyFlags = _keyFlags;
 
                     KeySet.ADFMacChangeKey.OID = macKeyComboBox.SelectedKeyOID;
-                    KeySet.ADFMacChangeKey.KeyID =(SEosKeyID)(byte)privacyKeyIdComboBox.SelectedIndex;
+                    KeySet.ADFMacChangeKey.KeyID =(SEosKeyID)privacyKeyIdComboBox.SelectedIndex;
                     KeySet.ADFMacChangeKey.KeyFlags = _keyFlags;
                     KeySet.CustomRollPrivacyKeys = true;
                 }
@@ -74,11 +74,11 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 {
                     KeySet.ADFPrivacyEncryptionKey.OID = encryptionKeyComboBox.SelectedKeyOID;
                     KeySet.ADFPrivacyEncryptionKey.KeyID =
-                        (SEosKeyID) (byte) privacyKeyIdComboBox.SelectedIndex;
+                        (SEosKeyID)privacyKeyIdComboBox.SelectedIndex;
                     KeySet.ADFPrivacyEncryptionKey.KeyFlags = _keyFlags;
 
                     KeySet.ADFMacKey.OID = macKeyComboBox.SelectedKeyOID;
-                    KeySet.ADFMacKey.KeyID = (SEosKeyID)(byte)privacyKeyIdComboBox.SelectedIndex;
+                    KeySet.ADFMacKey.KeyID = (SEosKeyID)privacyKeyIdComboBox.SelectedIndex;
                     KeySet.ADFMacKey.KeyFlags = _keyFlags;
                     KeySet.CustomRollPrivacyKeys = false;
                 }
@@ -137,7 +137,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         }
 
 
-        private void SoesCustomAppConfigControl_Load(object sender, EventArgs e)
+        private void SeosPrivacyKeyConfigControl_Load(object sender, EventArgs e)
         {
             // Initialize runs on Load, so KeyRef, KeySet and RollKeyMode must be set before the
             // control is first shown.

@@ -148,7 +148,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             // value. Index 1 is preselected.
             for (int i = 0x00; i <= 0x0f; ++i)
             {
-                customReadKeyIdComboBox.Properties.Items.Add(new SeosKeyIdDataGridObject((SEosKeyID)(byte)i));
+                customReadKeyIdComboBox.Properties.Items.Add(new SeosKeyIdDataGridObject((SEosKeyID)i));
             }
             customReadKeyIdComboBox.SelectedIndex = 1;
         }
@@ -164,9 +164,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 SeOsKeySet keySet = this.WorkInstruction.KeySet as SeOsKeySet;
                 // A step with no saved memory map starts from an empty SeosMemMap so the controls
                 // below always receive a non-null config.
-                SeosMemMap edefMemConfig = this.WorkInstruction.MemoryMapConfig != null 
+                SeosMemMap memMapConfig = this.WorkInstruction.MemoryMapConfig != null 
                     ? this.WorkInstruction.MemoryMapConfig as SeosMemMap : new SeosMemMap();
-                PrimaryObjectTag = edefMemConfig.PrimaryObjectTag;
+                PrimaryObjectTag = memMapConfig.PrimaryObjectTag;
 
                 foreach (ICustomDataPlugin plugin in CustomDataPluginManager.CustomDataPluginTable.Values)
                 {
@@ -219,20 +219,20 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 this.seosKeySetControl1.KeyRef = seosAdfConfigControl1.KeyRef = executeInfo.KeyRef;
                 this.seosKeySetControl1.ReaderName = executeInfo.EncoderName;
 
-                this.seosPrivacyKeyConfigControl1.AdfConfig = edefMemConfig;
+                this.seosPrivacyKeyConfigControl1.AdfConfig = memMapConfig;
                 this.seosPrivacyKeyConfigControl1.KeySet = keySet;
                 this.seosPrivacyKeyConfigControl1.KeyRef = executeInfo.KeyRef;
 
-                this.privacyKeyRollConfigControl.AdfConfig = edefMemConfig;
+                this.privacyKeyRollConfigControl.AdfConfig = memMapConfig;
                 this.privacyKeyRollConfigControl.KeySet = keySet;
                 this.privacyKeyRollConfigControl.KeyRef = executeInfo.KeyRef;
 
-                if (!string.IsNullOrEmpty(edefMemConfig.AdfOid))
+                if (!string.IsNullOrEmpty(memMapConfig.AdfOid))
                 {
-                    this.adfOidTextEdit.Text = edefMemConfig.AdfOid;
+                    this.adfOidTextEdit.Text = memMapConfig.AdfOid;
                 }
 
-                this.showAdfOidAsAsciiCheckEdit.Checked = edefMemConfig.ShowAdfAsAscii;
+                this.showAdfOidAsAsciiCheckEdit.Checked = memMapConfig.ShowAdfAsAscii;
                 if (this.WorkInstruction.InstructionType == WorkInstructionType.Read &&
                     this.WorkInstruction.DataType == DataType.CustomData)
                 {
@@ -266,9 +266,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 // instructionTypeRadioGroup_SelectedIndexChanged.
                 this.instructionTypeRadioGroup.SelectedIndex = (int)WorkInstruction.InstructionType;
                 this.dataTypeRadioGroup.SelectedIndex = (int)WorkInstruction.DataType;
-                this.basicModeCheckEdit.Checked = edefMemConfig.CustomWriteMode == SeosCustomWriteMode.Basic;
-                this.updateDataObjectOnlyCheckEdit.Checked = edefMemConfig.CustomWriteMode == SeosCustomWriteMode.UpdateOnly;
-                this.selectAdfConfigFromPreviousCheckEdit.Checked = edefMemConfig.PrevWorkInstructionConfiguration;
+                this.basicModeCheckEdit.Checked = memMapConfig.CustomWriteMode == SeosCustomWriteMode.Basic;
+                this.updateDataObjectOnlyCheckEdit.Checked = memMapConfig.CustomWriteMode == SeosCustomWriteMode.UpdateOnly;
+                this.selectAdfConfigFromPreviousCheckEdit.Checked = memMapConfig.PrevWorkInstructionConfiguration;
                 this.customRollPrivacyKeysCheckEdit.Checked = keySet.CustomRollPrivacyKeys;
 
                 // Reusing an earlier layout is offered only when an earlier custom Read or Write
@@ -746,9 +746,9 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                             if (InstructionType == WorkInstructionType.CustomRead)
                             {
                                 // ensure we are not overwriting the SEOS Standard ADF, cannot do that
-                                string customSEOSAdfOid = WorkOrderInstruction.OIDFinder(this.seosKeySetControl1.KeyRef, "Standard", 
+                                string standardSeosAdfOid = WorkOrderInstruction.OIDFinder(this.seosKeySetControl1.KeyRef, "Standard", 
                                     ElbetoGlobal.Smartcard.Reader.Artemis.Configuration.KeyIdentifier.ApplicationKey);
-                                if (adfOidTextEdit.Text == customSEOSAdfOid)
+                                if (adfOidTextEdit.Text == standardSeosAdfOid)
                                 {
                                     this.adfOidTextEdit.ForeColor = Color.Red;
                                     XtraMessageBox.Show(Properties.Resources.ErrorDeletingSeosStandardADF,
@@ -1120,8 +1120,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             this.WorkInstruction.InstructionType = InstructionType;
             this.WorkInstruction.CredentialType = CredentialType.ELBETO_ACCESS;
             this.WorkInstruction.DataType = DataType;
-            this.WorkInstruction.CustomInfo = new CustomDataInfo(customNameTextEdit.Text, (uint)(DataType == DataType.FormatData ? 0 :
-                customDataPluginsComboBox.SelectedItem == null ? 0 : (customDataPluginsComboBox.SelectedItem as ICustomDataPlugin).PluginID),
+            this.WorkInstruction.CustomInfo = new CustomDataInfo(customNameTextEdit.Text, DataType == DataType.FormatData ? 0 :
+                customDataPluginsComboBox.SelectedItem == null ? 0 : (customDataPluginsComboBox.SelectedItem as ICustomDataPlugin).PluginID,
                 DBNull.Value);
             this.WorkInstruction.AllowOverwriteExistingData = allowOverwriteCheckEdit.Checked;
             this.WorkInstruction.SupportsPINEntry = false;

@@ -49,7 +49,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 {
                     Name = nameTextEdit.Text,
                     OID = customKeyComboBox1.SelectedKeyOID,
-                    KeyID = (SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex,
+                    KeyID = (SEosKeyID)seosKeyIdComboBox.SelectedIndex,
                     IsReadKey = isReadKeyCheckEdit.Checked,
                     IsWriteKey = isWriteKeyCheckEdit.Checked,
                     IsUpdateKey = isUpdateKeyCheckEdit.Checked,
@@ -251,13 +251,13 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 if(_seosKeySet.ADFPrivacyEncryptionKey != null)
                 {
                     if (usableKeyID == _seosKeySet.ADFPrivacyEncryptionKey.KeyID)
-                        usableKeyID = (SEosKeyID)(byte)(((byte)usableKeyID + 1) % 15);
+                        usableKeyID = (SEosKeyID)(((byte)usableKeyID + 1) % 15);
                 }
 
                 foreach (SEosKeyID keyid in _seosKeySet.CustomKeys.Keys)
                 {
                     if (usableKeyID == keyid)
-                        usableKeyID = (SEosKeyID)(byte)(((byte)usableKeyID + 1) % 15);
+                        usableKeyID = (SEosKeyID)(((byte)usableKeyID + 1) % 15);
                 }
             }
 
@@ -274,7 +274,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
 
             // An unchanged slot needs a selected custom key. A changed slot must not belong to a
             // custom key or to the privacy key.
-            if (_originalKeyID == (SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex)
+            if (_originalKeyID == (SEosKeyID)seosKeyIdComboBox.SelectedIndex)
             {
                 if (customKeyComboBox1.SelectedKeyOID == string.Empty)
                 {
@@ -284,8 +284,8 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             }
             else
             {
-                if (_seosKeySet != null && (_seosKeySet.CustomKeys.ContainsKey((SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex) ||
-                        _seosKeySet.ADFPrivacyEncryptionKey?.KeyID == (SEosKeyID)(byte)seosKeyIdComboBox.SelectedIndex))
+                if (_seosKeySet != null && (_seosKeySet.CustomKeys.ContainsKey((SEosKeyID)seosKeyIdComboBox.SelectedIndex) ||
+                        _seosKeySet.ADFPrivacyEncryptionKey?.KeyID == (SEosKeyID)seosKeyIdComboBox.SelectedIndex))
                 {
                     XtraMessageBox.Show(string.Format(Properties.Resources.KeyId_0_InUse, seosKeyIdComboBox.SelectedIndex), Properties.Resources.Warning);
                     return false;
@@ -306,7 +306,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             try
             {
                 if (_seosKeySet.ADFPrivacyEncryptionKey.KeyID == (SEosKeyID)e.Index ||
-                        _seosKeySet.CustomKeys.ContainsKey((SEosKeyID)(byte)e.Index))
+                        _seosKeySet.CustomKeys.ContainsKey((SEosKeyID)e.Index))
                 {
                     // Only items in the normal state are greyed. Selected or hot items use the
                     // default drawing.
@@ -336,7 +336,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
         {
             try
             {
-                SEosKeyID keyID = (SEosKeyID)(byte)seosKeyIdComboBox.Properties.Items.IndexOf(e.NewValue);
+                SEosKeyID keyID = (SEosKeyID)seosKeyIdComboBox.Properties.Items.IndexOf(e.NewValue);
 
                 // Clashes with custom keys count only while the slot box is enabled and the slot
                 // is not the original one. The privacy key's slot is always refused.
