@@ -698,7 +698,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             }
             catch (Exception ex)
             {
-                errorMsg = errorMsg = "An error occurred reading custom Seos data.  See log file for details.";
+                errorMsg = "An error occurred reading custom Seos data.  See log file for details.";
 
                 Logging.Instance.LogException(this, TraceEventType.Error, ex);
                 return false;
@@ -1023,7 +1023,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
             // The Standard set supplies the Standard GDF roles and every other set supplies the
             // Integrator roles. The same rule applies to the three lookups below and to authKeySet
             // further down.
-            string gdfPrivEncKeyOid = changeKeySet.Name == STANDARD_KEYSET_IDENTIFIER ? ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.StandardGdfPrivEncKeyOID) : ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.IntegratorGdfPrivEncKeyOID); ;
+            string gdfPrivEncKeyOid = changeKeySet.Name == STANDARD_KEYSET_IDENTIFIER ? ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.StandardGdfPrivEncKeyOID) : ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.IntegratorGdfPrivEncKeyOID);
 
             string gdfPrivMacKeyOid = changeKeySet.Name == STANDARD_KEYSET_IDENTIFIER ? ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.StandardGdfPrivMacKeyOID) : ResolveSeosKey(executeInfo, changeKeySet, KeyIdentifier.IntegratorGdfPrivMacKeyOID);
 
@@ -1629,7 +1629,7 @@ namespace ELBETO.UniversalEncoder.SeOsUniversalPlugin
                 }
                 catch (Exception ex)
                 {
-                    errorMsg = errorMsg = "An error occurred during key rolling.  See log file for details.";
+                    errorMsg = "An error occurred during key rolling.  See log file for details.";
 
                     Logging.Instance.LogException(this, TraceEventType.Error, ex);
                     return false;
